@@ -1,4 +1,5 @@
 using Smart_AutoClick.Data;
+using Smart_AutoClick.Etc_1.Hot_Key;
 
 namespace Smart_AutoClick.SmartClick
 {
@@ -11,7 +12,7 @@ namespace Smart_AutoClick.SmartClick
         #region HotKey Setting
 
         public static HotKey_Function _Add_HotKey_Function = HotKey_Function.Ctrl;
-        public static HotKey_Normal _Add_HotKey_Normal = HotKey_Normal.F4;
+        public static NormalKey _Add_HotKey_Normal = NormalKey.F4;
 
         #endregion HotKey Setting
 

@@ -1,4 +1,5 @@
 using Smart_AutoClick.Data;
+using Smart_AutoClick.Etc_1.Hot_Key;
 
 namespace Smart_AutoClick.SmartClick
 {
@@ -15,7 +16,7 @@ namespace Smart_AutoClick.SmartClick
         /// Uses F3 with Ctrl, unlike the insert shortcut (Ctrl+F4), so the two shortcuts stay
         /// distinct.
         /// </summary>
-        public static HotKey_Normal _NewSmartClick_HotKey_Normal = HotKey_Normal.F3;
+        public static NormalKey _NewSmartClick_HotKey_Normal = NormalKey.F3;
 
         #endregion HotKey Setting
 

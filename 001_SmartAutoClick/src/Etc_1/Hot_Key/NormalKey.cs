@@ -1,0 +1,58 @@
+namespace Smart_AutoClick.Etc_1.Hot_Key
+{
+    public enum NormalKey
+    {
+        /// <summary>
+        /// The names are written to and parsed back from the hotkey file, so they must not change.
+        /// </summary>
+        A = 0,
+        B,
+        C,
+        D,
+        E,
+        F,
+        G,
+        H,
+        I,
+        J,
+        K,
+        L,
+        M,
+        N,
+        O,
+        P,
+        Q,
+        R,
+        S,
+        T,
+        U,
+        V,
+        W,
+        X,
+        Y,
+        Z,
+        Number_0,
+        Number_1,
+        Number_2,
+        Number_3,
+        Number_4,
+        Number_5,
+        Number_6,
+        Number_7,
+        Number_8,
+        Number_9,
+        F1,
+        F2,
+        F3,
+        F4,
+        F5,
+        F6,
+        F7,
+        F8,
+        F9,
+        F10,
+        F11,
+        F12,
+        Enter
+    }
+}
