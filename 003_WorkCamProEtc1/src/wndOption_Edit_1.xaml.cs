@@ -1,7 +1,7 @@
-using MouseKey_Record = WorkCam_Pro.Etc_1.MouseKey_Record;
-using HotKey = WorkCam_Pro.Etc_1.HotKey;
-using Curr_State = WorkCam_Pro.Data.Curr_State;
-using Program_Settings = WorkCam_Pro.Data.Program_Settings;
+using MouseKey_Record = WorkCam.Etc_1.MouseKey_Record;
+using HotKey = WorkCam.Etc_1.HotKey;
+using Curr_State = WorkCam.Data.Curr_State;
+using Program_Settings = WorkCam.Data.Program_Settings;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -9,8 +9,8 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;   //<정규식 패턴>
-using WorkCam_Pro.Data;
-using WorkCam_Pro.Etc_1;
+using WorkCam.Data;
+using WorkCam;
 
 namespace WorkCam_Pro.Etc_1
 {
@@ -426,7 +426,7 @@ namespace WorkCam_Pro.Etc_1
                 // The combo box text is parsed as a HotKey.NormalKey name. Every entry in the key
                 // list must match an enum member name exactly, and each box needs a selection;
                 // otherwise parsing fails.
-                HotKey.Hot_Key._NormalKey_List[i] = (WorkCam_Pro.Etc_1.HotKey.NormalKey)Enum.Parse(typeof(WorkCam_Pro.Etc_1.HotKey.NormalKey), _ComboBox_Hotkey_NormalKey[i].SelectedItem.ToString());
+                HotKey.Hot_Key._NormalKey_List[i] = (WorkCam.Etc_1.HotKey.NormalKey)Enum.Parse(typeof(WorkCam.Etc_1.HotKey.NormalKey), _ComboBox_Hotkey_NormalKey[i].SelectedItem.ToString());
             }
         }
 

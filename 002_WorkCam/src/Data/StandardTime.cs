@@ -5,7 +5,7 @@ namespace WorkCam.Data
     /// </summary>
     public enum StandardTime
     {
-        MyPC_Time,
+        My_Computer_Time,
         WebServer_Time,
     }
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace WorkCam_Pro.Etc_1.HotKey
+namespace WorkCam.Etc_1.HotKey
 {
     /// <summary>
     /// Holds the start/stop hotkeys for recording and playback in parallel static lists; one index
@@ -132,8 +132,7 @@ namespace WorkCam_Pro.Etc_1.HotKey
         }
 
         /// <summary>
-        /// Any NormalKey without a case here maps to Keys.A, which would make A trigger that
-        /// hotkey.
+        /// Every NormalKey has a case here; Keys.A is only the starting value.
         /// </summary>
         public static Keys Get_Keys_ForWinforms(int hotkey_index)
         {
@@ -189,6 +188,7 @@ namespace WorkCam_Pro.Etc_1.HotKey
                 case NormalKey.F10: key = Keys.F10; break;
                 case NormalKey.F11: key = Keys.F11; break;
                 case NormalKey.F12: key = Keys.F12; break;
+                case NormalKey.Esc: key = Keys.Escape; break;
                 case NormalKey.Enter: key = Keys.Return; break;
             }
 

@@ -1,7 +1,7 @@
 using InputInterceptorNS;
-using WorkCam_Pro.Data;
+using WorkCam.Data;
 
-namespace WorkCam_Pro.Etc_1.MouseKey_Record
+namespace WorkCam.Etc_1.MouseKey_Record
 {
     /// <summary>
     /// Converts between WinForms virtual keys and InputInterceptor scan codes, and measures the gap

@@ -1,7 +1,7 @@
 using System;
 
-using WorkCam_Pro.Etc_1.Reservation_Click;
-using WorkCam_Pro.Etc_1.MouseKey_Record;
+using WorkCam.Etc_1.Reservation_Click;
+using WorkCam.Etc_1.MouseKey_Record;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;

@@ -8,10 +8,10 @@ using System.Windows.Controls;
 using System.Windows.Shapes;
 
 using Microsoft.Win32;
-using WorkCam_Pro.Etc_1.MouseKey_Record;
-using WorkCam_Pro.Data;
+using WorkCam.Etc_1.MouseKey_Record;
+using WorkCam.Data;
 
-namespace WorkCam_Pro.Etc_1.Reservation_Click
+namespace WorkCam.Etc_1.Reservation_Click
 {
     /// <summary>
     /// wndSelect_ReservationFile.xaml에 대한 상호 작용 논리

@@ -7,9 +7,9 @@ using HtmlAgilityPack;
 using System.Windows;
 using System.Windows.Controls;
 
-using WorkCam_Pro.Data;
+using WorkCam.Data;
 
-namespace WorkCam_Pro.Etc_1.Update
+namespace WorkCam.Etc_1.Update
 {
     /// <summary>
     /// Decides whether to show the update notice from the server version, how long since the last

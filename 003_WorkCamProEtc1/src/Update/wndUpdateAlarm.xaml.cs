@@ -7,9 +7,9 @@ using System.Windows.Threading;
 
 using HtmlAgilityPack;
 
-using WorkCam_Pro.Data;
+using WorkCam.Data;
 
-namespace WorkCam_Pro.Etc_1.Update
+namespace WorkCam.Etc_1.Update
 {
     /// <summary>
     /// Interaction logic for wndUpdateAlarm.xaml

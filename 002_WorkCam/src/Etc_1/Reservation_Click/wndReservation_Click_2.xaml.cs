@@ -13,6 +13,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 using WorkCam.Data;
+using WorkCam.Etc_1.Reservation_Click_2;
 
 namespace WorkCam.Etc_1.Reservation_Click
 {
@@ -197,6 +198,7 @@ namespace WorkCam.Etc_1.Reservation_Click
         private void Set_StaticValue_FromTempVariable()
         {
             Curr_State._Standard_Time = _Temp_Standard_Time;
+            Curr_State._SyncWebServer_Url = _Temp_SyncWebServer_Url;
             Curr_State._Reservation_DateTime = _Temp_Reservation_DateTime;
 
             // txtPlayback_File holds a name relative to Program_Settings.SavingRecord_Path, joined
