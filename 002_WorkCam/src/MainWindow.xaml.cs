@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows;
+using System.Windows.Input;
 using System.Windows.Threading;
 
 using WorkCam.Adv;
@@ -70,9 +71,43 @@ namespace WorkCam
             __ProgramSetting_IO.Load_RecordSettings_FromFile();
             __ProgramSetting_IO.Load_PlaybackSettings_FromFile();
             Apply_Setting_ToProgram();
+            Output_HotKey();
+            tbCurr_Mode.Text = "현재 모드 : " + Curr_State._Curr_Mode.ToString();
 
             Output_Adv();
             Output_UpdateAlarm();
+        }
+
+        #endregion
+
+        #region 단축키
+
+        // 단축키 눌림 - 녹화, 재생 모드 전환 (001 frmMain_KeyDown처럼 메인 창의 키만 받는다)
+        private void Window_KeyDown(object sender, KeyEventArgs e)
+        {
+            // F10 arrives as Key.System.
+            Key key = (e.Key == Key.System) ? e.SystemKey : e.Key;
+
+            switch (Hot_Key.Get_HotkeyIndex(new System.Windows.Forms.KeyEventArgs((System.Windows.Forms.Keys)KeyInterop.VirtualKeyFromKey(key))))
+            {
+                case 0: // 녹화 시작, 중지
+                    Curr_State._Curr_Mode = (Curr_State._Curr_Mode == CurrMode.Record_On) ? CurrMode.All_Off : CurrMode.Record_On;
+                    break;
+                case 1: // 재생 시작, 중지
+                    Curr_State._Curr_Mode = (Curr_State._Curr_Mode == CurrMode.Playback_On) ? CurrMode.All_Off : CurrMode.Playback_On;
+                    break;
+                default:
+                    return;
+            }
+
+            tbCurr_Mode.Text = "현재 모드 : " + Curr_State._Curr_Mode.ToString();
+        }
+
+        // 설정된 단축키를 메인 창에 출력
+        private void Output_HotKey()
+        {
+            tbHotKey.Text = Hot_Key._Name_List[0] + " : " + Hot_Key.Get_Hotkey_WithKeyNum(0) + "\n"
+                          + Hot_Key._Name_List[1] + " : " + Hot_Key.Get_Hotkey_WithKeyNum(1);
         }
 
         #endregion
@@ -82,6 +117,7 @@ namespace WorkCam
         private void BtOption_Edit_Click(object sender, RoutedEventArgs e)
         {
             new wndOption_Edit(this).ShowDialog();
+            Output_HotKey();    // 옵션 창에서 단축키가 바뀌었을 수 있다
         }
 
         private void BtPlayback_Manager_Click(object sender, RoutedEventArgs e)
