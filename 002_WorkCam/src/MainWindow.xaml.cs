@@ -72,7 +72,7 @@ namespace WorkCam
             __ProgramSetting_IO.Load_PlaybackSettings_FromFile();
             Apply_Setting_ToProgram();
             Output_HotKey();
-            tbCurr_Mode.Text = "현재 모드 : " + Curr_State._Curr_Mode.ToString();
+            Output_CurrMode();
 
             Output_Adv();
             Output_UpdateAlarm();
@@ -100,7 +100,7 @@ namespace WorkCam
                     return;
             }
 
-            tbCurr_Mode.Text = "현재 모드 : " + Curr_State._Curr_Mode.ToString();
+            Output_CurrMode();
         }
 
         // 설정된 단축키를 메인 창에 출력
@@ -108,6 +108,12 @@ namespace WorkCam
         {
             tbHotKey.Text = Hot_Key._Name_List[0] + " : " + Hot_Key.Get_Hotkey_WithKeyNum(0) + "\n"
                           + Hot_Key._Name_List[1] + " : " + Hot_Key.Get_Hotkey_WithKeyNum(1);
+        }
+
+        // 현재 모드를 메인 창에 출력
+        private void Output_CurrMode()
+        {
+            tbCurr_Mode.Text = "현재 모드 : " + Curr_State._Curr_Mode.ToString();
         }
 
         #endregion
@@ -176,6 +182,7 @@ namespace WorkCam
             _Timer_ServerSync.Stop();
 
             Curr_State._Curr_Mode = CurrMode.Playback_On;
+            Output_CurrMode();
             tbMessage_TimeReservation.Text = "재생할 파일: " + System.IO.Path.GetFileName(Curr_State._Selected_Playback_Record_PathFilename);
 
             // The reservation turned the screen saver off; the user may turn it back on.
