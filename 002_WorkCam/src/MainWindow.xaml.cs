@@ -134,6 +134,7 @@ namespace WorkCam
         private void BtSelect_PlaybackFile_Click(object sender, RoutedEventArgs e)
         {
             new wndSelect_PlaybackFile(this).ShowDialog();
+            Output_CurrMode();
         }
 
         private void BtCreate_ContinuousPlayback_Click(object sender, RoutedEventArgs e)
@@ -144,16 +145,19 @@ namespace WorkCam
         private void BtSelect_ContinuousPlaybackFile_Click(object sender, RoutedEventArgs e)
         {
             new wndSelect_ContinuousPlaybackFile(this).ShowDialog();
+            Output_CurrMode();
         }
 
         private void BtReservation_Click(object sender, RoutedEventArgs e)
         {
             new wndReservation_Click(this).ShowDialog();
+            Output_CurrMode();
         }
 
         private void BtReservation_Click_2(object sender, RoutedEventArgs e)
         {
             new wndReservation_Click_2(this).ShowDialog();
+            Output_CurrMode();
         }
 
         #endregion
