@@ -154,7 +154,8 @@ namespace Tests
             {
                 _Adv_Folder = Path.Combine(_Temp_Folder, "Adv"),
                 _Last_AdvTime_PathFilename = Path.Combine(_Temp_Folder, "Adv", "Ad_LastTime.txt"),
-                _Last_HonmepageTime_PathFilename = Path.Combine(_Temp_Folder, "Homepage_LastTime.txt"),
+                // As in the program, the homepage file's folder is not the Adv folder and is not made yet.
+                _Last_HonmepageTime_PathFilename = Path.Combine(_Temp_Folder, "DralaTra", "Homepage_LastTime.txt"),
             };
         }
 

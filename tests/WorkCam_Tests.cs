@@ -1,9 +1,11 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
 using InputInterceptorNS;
+using WorkCam.Adv;
 using WorkCam.Data;
 using WorkCam.Etc_1.HotKey;
 using WorkCam.Etc_1.MouseKey_Record;
@@ -96,6 +98,19 @@ namespace Tests
             new Check_Update().Save_CurrTime_ForUpdate();
 
             Assert.False(Is_OutputUpdateTime("워크캠 1.0.0", 101));
+        }
+
+        [Fact]
+        public void Homepage_IsDue_Until_Saved_Where_Its_Folder_Was_Missing()
+        {
+            var eyecover = new Check_Eyecover { _Adv_Folder = Path.Combine(_Temp_Folder, "Adv") };
+            // The homepage file lies outside the Adv folder, in a folder not made yet.
+            typeof(Check_Eyecover).GetField("_Last_HonmepageTime_PathFilename", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(eyecover, Path.Combine(_Temp_Folder, "DralaTra", "Homepage_LastTime.txt"));
+
+            Assert.True(eyecover.Is_OutputHomepageTime());
+            eyecover.Save_CurrTime_ForHomepage();
+            Assert.False(eyecover.Is_OutputHomepageTime());
         }
 
         [Fact]

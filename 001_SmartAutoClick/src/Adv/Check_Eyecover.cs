@@ -135,8 +135,9 @@ namespace Smart_AutoClick.Adv
             _Homepage_LastTime = _dattTime.ToLocalTime().ToString();
             try
             {
-                // The homepage file sits one folder above _Adv_Folder, which is the only folder
-                // Create_OptionFolder makes.
+                // The homepage file lies outside _Adv_Folder, the only folder Create_OptionFolder
+                // makes, so its own folder is made here.
+                Directory.CreateDirectory(Path.GetDirectoryName(_Last_HonmepageTime_PathFilename));
                 File.WriteAllText(_Last_HonmepageTime_PathFilename, _Homepage_LastTime);
             }
             catch

@@ -53,7 +53,7 @@ namespace WorkCam.Adv
             try
 
             {
-                WebClient _WebClient = new WebClient();
+                using WebClient _WebClient = new WebClient();
                 _WebClient.Encoding = System.Text.Encoding.UTF8;
                 string s = _WebClient.DownloadString(_TimeSpan_Html);
 
@@ -150,6 +150,8 @@ namespace WorkCam.Adv
             _Homepage_LastTime = currtime.ToLocalTime( ).ToString();
             try
             {
+                // The homepage file lies outside _Adv_Folder, so its own folder is made here.
+                Directory.CreateDirectory(Path.GetDirectoryName(_Last_HonmepageTime_PathFilename));
                 File.WriteAllText(_Last_HonmepageTime_PathFilename, _Homepage_LastTime);
             }
             catch

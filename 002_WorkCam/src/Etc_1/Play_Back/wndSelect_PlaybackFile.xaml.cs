@@ -105,15 +105,15 @@ namespace WorkCam.Etc_1.Play_Back
 
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
-            // The ".kbv" test is case-sensitive and runs against the status text, so a file picked
-            // through the dialog with an upper-case ".KBV" name is rejected here.
-            if (tbPlayback_Filename.Text.Contains(".kbv") == false)
+            // The ".kbv" test runs against the status text in lower case, so a file picked through
+            // the dialog with an upper-case ".KBV" name is accepted too.
+            if (tbPlayback_Filename.Text.ToLower().Contains(".kbv") == false)
             {
                 MessageBox.Show("재생할 녹화 파일이 선택되지 않았습니다.\r\n파일을 선택하세요.", "알림", MessageBoxButton.OK, MessageBoxImage.Information);
                 return;
             }
 
-            else if (RecordData._Is_Repeat_Unlimilty == false && txtPlayback_RepeatCount.Text == "")
+            else if (_Temp_Is_Repeat_Unlimilty == false && txtPlayback_RepeatCount.Text == "")
             {
                 MessageBox.Show("재생 횟수를 입력하지 않았습니다.\r\n횟수를 입력하세요.", "알림", MessageBoxButton.OK, MessageBoxImage.Information);
                 return;
@@ -122,7 +122,7 @@ namespace WorkCam.Etc_1.Play_Back
             // Is_Number only accepts values that fit in Int32, so a count such as 3000000000 is
             // refused even though the stored count is a long.
             bool is_number = Is_Number(txtPlayback_RepeatCount.Text);
-            if (RecordData._Is_Repeat_Unlimilty == false && is_number == false)
+            if (_Temp_Is_Repeat_Unlimilty == false && is_number == false)
             {
                 MessageBox.Show("재생 횟수는 숫자여야 합니다.", "알림", MessageBoxButton.OK, MessageBoxImage.Information);
                 txtPlayback_RepeatCount.Text = "";
@@ -130,7 +130,7 @@ namespace WorkCam.Etc_1.Play_Back
                 return;
             }
 
-            else if (RecordData._Is_Repeat_Unlimilty == false && System.Convert.ToInt32(txtPlayback_RepeatCount.Text) < 1)
+            else if (_Temp_Is_Repeat_Unlimilty == false && System.Convert.ToInt32(txtPlayback_RepeatCount.Text) < 1)
             {
                 MessageBox.Show("재생 횟수는 1보다 작으면 안됩니다.", "알림", MessageBoxButton.OK, MessageBoxImage.Information);
                 txtPlayback_RepeatCount.Text = "";
@@ -199,7 +199,7 @@ namespace WorkCam.Etc_1.Play_Back
             tbPlayback_RepeatCount.Visibility = Visibility.Collapsed;
             txtPlayback_RepeatCount.Visibility = Visibility.Collapsed;
             tbCount.Visibility = Visibility.Collapsed;
-            RecordData._Is_Repeat_Unlimilty = true;
+            _Temp_Is_Repeat_Unlimilty = true;
         }
 
         private void ChkRepeat_Unlimit_Unchecked(object sender, RoutedEventArgs e)
@@ -207,7 +207,7 @@ namespace WorkCam.Etc_1.Play_Back
             tbPlayback_RepeatCount.Visibility = Visibility.Visible;
             txtPlayback_RepeatCount.Visibility = Visibility.Visible;
             tbCount.Visibility = Visibility.Visible;
-            RecordData._Is_Repeat_Unlimilty = false;
+            _Temp_Is_Repeat_Unlimilty = false;
         }
 
 
@@ -254,8 +254,8 @@ namespace WorkCam.Etc_1.Play_Back
             DirectoryInfo di = new DirectoryInfo(Program_Settings.SavingRecord_Path);
             foreach (FileInfo fi in di.GetFiles())
             {
-                // Matching is case-sensitive, so files ending in ".KBV" are not listed.
-                if (fi.Extension == ".kbv")
+                // Matching ignores case, so files ending in ".KBV" are listed too.
+                if (fi.Extension.ToLower() == ".kbv")
                 {
                     lbPlayback_Files.Items.Add(fi.Name);
                 }

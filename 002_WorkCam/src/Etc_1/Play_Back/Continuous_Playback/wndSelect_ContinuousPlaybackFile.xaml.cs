@@ -41,15 +41,15 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
         /// </summary>
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
-            if (tbPlayback_Filename.Text.Contains(".kbu") == false)
+            if (tbPlayback_Filename.Text.ToLower().Contains(".kbu") == false)
             {
                 MessageBox.Show("연속 재생 파일이 선택되지 않았습니다.\r\n파일을 선택하세요.");
                 return;
             }
 
-            // The unlimited flag is read from the shared list, which the checkbox handlers update
-            // right away, even before OK is pressed.
-            if (!_Main_Window._Continuous_PlaybackData_List._Is_Repeat_Unlimilty)
+            // The unlimited flag is read from the temp copy, which the checkbox handlers update;
+            // the shared list gets it only on OK.
+            if (!_Temp_Is_Repeat_Unlimilty)
             {
                 if (txtPlayback_RepeatCount.Text == "")
                 {
@@ -59,7 +59,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
             }
                         
             bool is_Number = Is_Number(txtPlayback_RepeatCount.Text);
-            if (!_Main_Window._Continuous_PlaybackData_List._Is_Repeat_Unlimilty)
+            if (!_Temp_Is_Repeat_Unlimilty)
             {
                 if (is_Number == false)
                 {
@@ -70,7 +70,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
                 }
             }
 
-            if (!_Main_Window._Continuous_PlaybackData_List._Is_Repeat_Unlimilty)
+            if (!_Temp_Is_Repeat_Unlimilty)
             {
                 // int.Parse here agrees with Is_Number, so a number too large for int fails the
                 // earlier check instead of throwing.
@@ -84,7 +84,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
             }
 
             // Temp values are copied back to the shared list only here, after validation; Cancel
-            // leaves the repeat count and time gap unchanged.
+            // leaves the repeat count, unlimited flag and time gap unchanged.
             Set_TempValue_FromControl();
             Set_StaticValue_FromTempVarible();            
             Data.Curr_State._Selected_ContinuousPlayback_Record_PathFilename = _PlayingContinuousRecordFile_PathFilename;
@@ -130,9 +130,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
             tbPlayback_RepeatCount.Visibility = Visibility.Hidden;
             txtPlayback_RepeatCount.Visibility = Visibility.Hidden;
             tbCount.Visibility = Visibility.Hidden;
-            // The checkbox writes straight to the shared list, so this flag changes even if the
-            // dialog is later cancelled.
-            _Main_Window._Continuous_PlaybackData_List._Is_Repeat_Unlimilty = true;
+            _Temp_Is_Repeat_Unlimilty = true;
         }
 
         private void ChkRepeat_Unlimit_Unchecked(object sender, RoutedEventArgs e)
@@ -140,7 +138,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
             tbPlayback_RepeatCount.Visibility = Visibility.Visible;
             txtPlayback_RepeatCount.Visibility = Visibility.Visible;
             tbCount.Visibility = Visibility.Visible;
-            _Main_Window._Continuous_PlaybackData_List._Is_Repeat_Unlimilty = false;
+            _Temp_Is_Repeat_Unlimilty = false;
         }
 
         private void Set_TempValue_FromStaticVarible()
