@@ -81,6 +81,8 @@ namespace Tests
         {
             Assert.True(Is_OutputUpdateTime("워크캠 1.0.0", 101));
             Assert.False(Is_OutputUpdateTime("워크캠 1.0.1", 101));
+            // The start time the first check wrote is read back by the second, not deleted.
+            Assert.True(File.Exists(Program_Settings._Last_UpdateTime_PathFilename));
         }
 
         [Fact]

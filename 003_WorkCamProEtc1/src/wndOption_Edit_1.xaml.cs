@@ -38,6 +38,11 @@ namespace WorkCam_Pro.Etc_1
         public bool _Is_Modified_Playback = false;
         public bool _Is_Modified_Hotkey = false;
         /// <summary>
+        /// True while a refused check change is being set back, so the opposite handler does not
+        /// check the same overlap again and set it back in turn.
+        /// </summary>
+        bool _Is_Restoring_HotkeyCheck = false;
+        /// <summary>
         /// One entry per hotkey combo box, holding its last accepted selection so a duplicate
         /// choice can be undone.
         /// </summary>
@@ -191,6 +196,8 @@ namespace WorkCam_Pro.Etc_1
         private void cbHotkey_Name_Checked_Event(object sender, RoutedEventArgs e)
         {
             CheckBox _current_checkbox = (CheckBox)sender;
+            if (_Is_Restoring_HotkeyCheck == true)
+                return;
             
             for (int i = 0; i < _CheckBox_Hotkey_Name.Count; i++)
             {
@@ -212,7 +219,9 @@ namespace WorkCam_Pro.Etc_1
                 MessageBox.Show("[" + _same_hotkey_Name + "] 단축키로 이미 사용중입니다." + "\r\n" + "다른 키를 선택하세요.", "알림", MessageBoxButton.OK, MessageBoxImage.Warning);
 
 
+                _Is_Restoring_HotkeyCheck = true;
                 _current_checkbox.IsChecked = false;
+                _Is_Restoring_HotkeyCheck = false;
                 return;
             }
 
@@ -225,6 +234,8 @@ namespace WorkCam_Pro.Etc_1
         private void cbHotkey_Name_Unchecked_Event(object sender, RoutedEventArgs e)
         {
             CheckBox _current_checkbox = (CheckBox)sender;
+            if (_Is_Restoring_HotkeyCheck == true)
+                return;
 
             for (int i = 0; i < _CheckBox_Hotkey_Name.Count; i++)
             {
@@ -243,7 +254,9 @@ namespace WorkCam_Pro.Etc_1
                  MessageBox.Show("[" + _same_hotkey_Name + "] 단축키로 이미 사용중입니다." + "\r\n" + "다른 키를 선택하세요.", "알림", MessageBoxButton.OK, MessageBoxImage.Warning);
 
 
+                _Is_Restoring_HotkeyCheck = true;
                 _current_checkbox.IsChecked = true;
+                _Is_Restoring_HotkeyCheck = false;
                 return;
             }
 

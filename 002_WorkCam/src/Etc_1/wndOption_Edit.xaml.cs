@@ -25,6 +25,7 @@ namespace WorkCam.Etc_1
         public bool _Is_Modified_Record;
         public bool _Is_Modified_Playback;
         public bool _Is_Modified_Hotkey;
+        private bool _Is_Restoring_HotkeyCheck; // 중복으로 거절한 체크를 되돌리는 중
 
         private string[] _RecordPrecision_Message = new string[4] { "매우 정밀. \r\n녹화파일의 크기가 매우 커지고 \r\n저사양 PC에서 속도저하", "정밀. \r\n녹화파일의 크기가 커지고 \r\n저사양 PC에서 재생시 속도저하", "적정. \r\n녹화 파일의 크기가 적당하고, \r\n대부분 PC에서 좋은 속도.", "녹화파일의 크기가 상당히 작고, \r\n저사양 PC에서도 좋은 속도" };
 
@@ -176,6 +177,8 @@ namespace WorkCam.Etc_1
         private void cbHotkey_Name_Checked_Event(object sender, RoutedEventArgs e)
         {
             CheckBox checkedit = (CheckBox)sender;
+            if (_Is_Restoring_HotkeyCheck == true)
+                return;
             for (int i = 0; i < _CheckBox_Hotkey_Name.Count; i++)
             {
                 if (_CheckBox_Hotkey_Name[i].Name == checkedit.Name)
@@ -190,7 +193,9 @@ namespace WorkCam.Etc_1
                 string hotkey_name = _CheckBox_Hotkey_Name[_SameHotkey_Index].Content.ToString();
 
                 MessageBox.Show("[" + hotkey_name + "] 단축키로 이미 사용중입니다.\r\n다른 키를 선택하세요.", "알림", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                _Is_Restoring_HotkeyCheck = true;
                 checkedit.IsChecked = false;
+                _Is_Restoring_HotkeyCheck = false;
 
                 return;
             }
@@ -202,6 +207,8 @@ namespace WorkCam.Etc_1
         private void cbHotkey_Name_Unchecked_Event(object sender, RoutedEventArgs e)
         {
             CheckBox checkedit = (CheckBox)sender;
+            if (_Is_Restoring_HotkeyCheck == true)
+                return;
             for (int i = 0; i < _CheckBox_Hotkey_Name.Count; i++)
             {
                 if (_CheckBox_Hotkey_Name[i].Name == checkedit.Name)
@@ -216,7 +223,9 @@ namespace WorkCam.Etc_1
                 string hotkey_name = _CheckBox_Hotkey_Name[_SameHotkey_Index].Content.ToString();
 
                 MessageBox.Show("[" + hotkey_name + "] 단축키로 이미 사용중입니다.\r\n다른 키를 선택하세요.", "알림", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                _Is_Restoring_HotkeyCheck = true;
                 checkedit.IsChecked = true;
+                _Is_Restoring_HotkeyCheck = false;
 
                 return;
             }

@@ -20,6 +20,7 @@ namespace WorkCam.Etc_1.Reservation_Click
     {
         //선택하여 재생하는 파일명 
         string _PlayingRecordFile_PureFilename;
+        string _PlayingRecordFile_PathFilename;
         wndReservation_Click _Wnd_Reservation;
 
         public wndSelect_ReservationFile(wndReservation_Click wnd_reservation)
@@ -36,7 +37,7 @@ namespace WorkCam.Etc_1.Reservation_Click
 
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
-            if (this.tbPlayback_Filename.Text.Contains(".kbv") == false)
+            if (this.tbPlayback_Filename.Text.ToLower().Contains(".kbv") == false)
             {
                 MessageBox.Show("재생할 녹화 파일이 선택되지 않았습니다.\r\n파일을 선택하세요.", "알림", MessageBoxButton.OK, MessageBoxImage.Information);
                 return;
@@ -70,9 +71,9 @@ namespace WorkCam.Etc_1.Reservation_Click
             if (RecordData._Is_Repeat_Unlimilty == false)
                 RecordData._Playback_Repeat_Count = Convert.ToInt32(this.txtPlayback_RepeatCount.Text);
 
-            Curr_State._Selected_Playback_Record_PathFilename = Program_Settings.SavingRecord_Path + "\\" + _PlayingRecordFile_PureFilename;
+            Curr_State._Selected_Playback_Record_PathFilename = _PlayingRecordFile_PathFilename;
 
-            _Wnd_Reservation.txtPlayback_File.Text = _PlayingRecordFile_PureFilename;
+            _Wnd_Reservation.txtPlayback_File.Text = _PlayingRecordFile_PathFilename;
 
             this.DialogResult = true;
             this.Close();
@@ -101,6 +102,7 @@ namespace WorkCam.Etc_1.Reservation_Click
 
             if (fileDialog.ShowDialog().Value == true)
             {
+                _PlayingRecordFile_PathFilename = fileDialog.FileName;
                 _PlayingRecordFile_PureFilename = System.IO.Path.GetFileName(fileDialog.FileName);
                 tbPlayback_Filename.Text = _PlayingRecordFile_PureFilename + "를 재생합니다.";
             }
@@ -111,6 +113,7 @@ namespace WorkCam.Etc_1.Reservation_Click
         private void LbPlayback_Files_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             _PlayingRecordFile_PureFilename = lbPlayback_Files.SelectedItem.ToString();
+            _PlayingRecordFile_PathFilename = Program_Settings.SavingRecord_Path + "\\" + _PlayingRecordFile_PureFilename;
             tbPlayback_Filename.Text = _PlayingRecordFile_PureFilename + "를 재생합니다.";
         }
 
@@ -149,7 +152,7 @@ namespace WorkCam.Etc_1.Reservation_Click
 
             for (int i = 0; i < File_List.Length; i++)
             {
-                if (File_List[i].Extension == ".kbv")
+                if (File_List[i].Extension.ToLower() == ".kbv")
                     this.lbPlayback_Files.Items.Add(File_List[i].Name);
             }
         }

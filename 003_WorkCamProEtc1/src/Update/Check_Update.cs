@@ -51,7 +51,7 @@ namespace WorkCam.Etc_1.Update
         {
             try
             {
-                WebClient web_client = new WebClient();
+                using WebClient web_client = new WebClient();
 
                 //-- Download Html
                 //via http
@@ -82,7 +82,7 @@ namespace WorkCam.Etc_1.Update
 
             try
             {
-                WebClient web_client = new WebClient();
+                using WebClient web_client = new WebClient();
 
                 //-- Download Html
                 //via http
@@ -252,9 +252,8 @@ namespace WorkCam.Etc_1.Update
                                                        "\\uninstall.exe");
                     changeTime = uninstall_info.LastWriteTime;
                     DateTime local_changetme = changeTime.ToLocalTime();
-                    // This string is in the culture's default format, not the y-M-d=H:m:s form, so
-                    // a later read can fail to parse and the file is then deleted.
-                    time_string = local_changetme.ToString();
+                    // Written in the y-M-d=H:m:s form that Translate_String_ToDateTime reads back.
+                    time_string = Translate_DateTime_ToString(local_changetme);
 
                     File.WriteAllText(Program_Settings._Last_UpdateTime_PathFilename, time_string);
                     last_time = changeTime;

@@ -84,9 +84,9 @@ namespace WorkCam.Etc_1.Play_Back
                 {
                     if (File.Exists(file_name.FullName) == true)
                     {
-                        // Extension comparison is case-sensitive, so a ".KBV" file is neither
-                        // listed nor deleted here.
-                        if (file_name.Extension == ".kbv")
+                        // Extension comparison ignores case, so a ".KBV" file is listed and
+                        // deleted too.
+                        if (file_name.Extension.ToLower() == ".kbv")
                         {
                             // A file that cannot be deleted is skipped silently and the loop goes
                             // on with the rest.
@@ -171,7 +171,7 @@ namespace WorkCam.Etc_1.Play_Back
             // 해당 폴더에 있는 파일들 중, *.kbv 파일만 리스트에 출력
             foreach (FileInfo file_name in di.GetFiles())
             {
-                if (file_name.Extension == ".kbv")
+                if (file_name.Extension.ToLower() == ".kbv")
                 {
                     lbRecord_Files.Items.Add(file_name.Name);
                 }

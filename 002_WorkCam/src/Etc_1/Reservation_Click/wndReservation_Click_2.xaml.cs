@@ -201,9 +201,9 @@ namespace WorkCam.Etc_1.Reservation_Click
             Curr_State._SyncWebServer_Url = _Temp_SyncWebServer_Url;
             Curr_State._Reservation_DateTime = _Temp_Reservation_DateTime;
 
-            // txtPlayback_File holds a name relative to Program_Settings.SavingRecord_Path, joined
-            // with a backslash.
-            Curr_State._Selected_Playback_Record_PathFilename = Program_Settings.SavingRecord_Path + @"\" + txtPlayback_File.Text;
+            // txtPlayback_File holds the full path from the file choice, which Path.Combine keeps,
+            // or a name typed relative to Program_Settings.SavingRecord_Path, which it joins.
+            Curr_State._Selected_Playback_Record_PathFilename = System.IO.Path.Combine(Program_Settings.SavingRecord_Path, txtPlayback_File.Text);
         }
 
         private void Set_InitialValue_ToControls()

@@ -21,6 +21,7 @@ namespace WorkCam.Etc_1.Reservation_Click_2
     {
         //선택하여 재생하는 파일명 
         string _PlayingRecordFile_PureFilename;
+        string _PlayingRecordFile_PathFilename;
         wndReservation_Click_2 _Wnd_Reservation;
 
         public wndSelect_ReservationFile_2(wndReservation_Click_2 wnd_reservation)
@@ -37,7 +38,7 @@ namespace WorkCam.Etc_1.Reservation_Click_2
 
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
-            if (this.tbPlayback_Filename.Text.Contains(".kbv") == false)
+            if (this.tbPlayback_Filename.Text.ToLower().Contains(".kbv") == false)
             {
                 MessageBox.Show("재생할 녹화 파일이 선택되지 않았습니다.\r\n파일을 선택하세요.", "알림", MessageBoxButton.OK, MessageBoxImage.Information);
                 return;
@@ -71,9 +72,9 @@ namespace WorkCam.Etc_1.Reservation_Click_2
             if (RecordData._Is_Repeat_Unlimilty == false)
                 RecordData._Playback_Repeat_Count = Convert.ToInt32(this.txtPlayback_RepeatCount.Text);
 
-            Curr_State._Selected_Playback_Record_PathFilename = Program_Settings.SavingRecord_Path + "\\" + _PlayingRecordFile_PureFilename;
+            Curr_State._Selected_Playback_Record_PathFilename = _PlayingRecordFile_PathFilename;
 
-            _Wnd_Reservation.txtPlayback_File.Text = _PlayingRecordFile_PureFilename;
+            _Wnd_Reservation.txtPlayback_File.Text = _PlayingRecordFile_PathFilename;
 
             this.DialogResult = true;
             this.Close();
@@ -102,6 +103,7 @@ namespace WorkCam.Etc_1.Reservation_Click_2
 
             if (fileDialog.ShowDialog().Value == true)
             {
+                _PlayingRecordFile_PathFilename = fileDialog.FileName;
                 _PlayingRecordFile_PureFilename = System.IO.Path.GetFileName(fileDialog.FileName);
                 tbPlayback_Filename.Text = _PlayingRecordFile_PureFilename + "를 재생합니다.";
             }
@@ -112,6 +114,7 @@ namespace WorkCam.Etc_1.Reservation_Click_2
         private void LbPlayback_Files_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             _PlayingRecordFile_PureFilename = lbPlayback_Files.SelectedItem.ToString();
+            _PlayingRecordFile_PathFilename = Program_Settings.SavingRecord_Path + "\\" + _PlayingRecordFile_PureFilename;
             tbPlayback_Filename.Text = _PlayingRecordFile_PureFilename + "를 재생합니다.";
         }
 
@@ -150,7 +153,7 @@ namespace WorkCam.Etc_1.Reservation_Click_2
 
             for (int i = 0; i < File_List.Length; i++)
             {
-                if (File_List[i].Extension == ".kbv")
+                if (File_List[i].Extension.ToLower() == ".kbv")
                     this.lbPlayback_Files.Items.Add(File_List[i].Name);
             }
         }

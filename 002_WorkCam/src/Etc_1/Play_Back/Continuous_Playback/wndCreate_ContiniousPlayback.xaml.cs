@@ -196,9 +196,8 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
             FileInfo[] rgFiles = di.GetFiles();            
             foreach (FileInfo fi in rgFiles)
             {
-                // The comparison is exact and case-sensitive, so files ending in ".KBV" are not
-                // listed.
-                if (fi.Extension == ".kbv")
+                // The comparison ignores case, so files ending in ".KBV" are listed too.
+                if (fi.Extension.ToLower() == ".kbv")
                 {
                     lbPlayback_Files.Items.Add(fi.Name);
                 }
