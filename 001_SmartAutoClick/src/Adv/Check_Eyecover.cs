@@ -41,7 +41,7 @@ namespace Smart_AutoClick.Adv
             double _Default_timeSpan_ForAdv = 24;
             try
             {
-                WebClient wClient = new WebClient() { Encoding = Encoding.UTF8 };
+                using WebClient wClient = new WebClient() { Encoding = Encoding.UTF8 };
                 string htmlCode = wClient.DownloadString(_TimeSpan_Html);
                 HtmlDocument doc = new HtmlDocument();
                 doc.LoadHtml(htmlCode);
