@@ -11,7 +11,7 @@ namespace Smart_AutoClick.Data
         /*------------------------------------------------------------
          * Field
          --------------------------------------------------------------*/
-        public static StandardTime _Standard_Time = StandardTime.MyPC_Time;                 // 기준 컴퓨터 - no.137 시간 일치시키기
+        public static StandardTime _Standard_Time = StandardTime.MyPC_Time;                 // 기준 컴퓨터
 
         /* 예약 / 운영 정보 */
         public static DateTime _Reservation_DateTime;                                       // 예약 시간

@@ -9,7 +9,7 @@ namespace Smart_AutoClick.Data
         /*------------------------------------------------------------
          * Field
          --------------------------------------------------------------*/
-        public static string _WindowLocation_PathFilename = @"C:\ProgramData\DralaTra\SmartAutoClick\Info_WindowLocation.txt"; // 현재 위치 - no.139 창 위치 기억하기
+        public static string _WindowLocation_PathFilename = @"C:\ProgramData\DralaTra\SmartAutoClick\Info_WindowLocation.txt"; // 현재 위치
 
         /* 창 좌표 */
         public static int _MainWindow_X = 0;

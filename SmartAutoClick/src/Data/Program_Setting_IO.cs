@@ -31,7 +31,7 @@ namespace Smart_AutoClick.Data
          */
         public void Determine_EtcFolderFile_Path(frmMain main_window)
         {
-            /* 경로 결정하기 - no.128 설정 폴더 정리 */
+            /* 경로 결정하기 */
             Program_Settings._SettingFile_PathFilename = Program_Settings.Basic_DataFolder_Path + @"\Main_Setting.txt";
             // Only strings are built here. Files are created later by the Save methods, and only
             // the base folder is created.
@@ -72,7 +72,7 @@ namespace Smart_AutoClick.Data
         }
 
         /**
-         * [일반 설정] 버전 확인 - no.143 일반 설정 - 버전 확인 추가 및 버전 비교 삭제
+         * [일반 설정] 버전 확인
          */
         public void Check_Version_OfProgramSettingFile()
         {
@@ -111,7 +111,7 @@ namespace Smart_AutoClick.Data
 
 
         /**
-         * [일반 설정] 저장하기 - no.143 일반 설정 - 버전 확인 추가 및 버전 비교 삭제
+         * [일반 설정] 저장하기
          */
         public void Save_ProgramSettings_ToFile(frmMain frm_main)
         {
@@ -161,7 +161,7 @@ namespace Smart_AutoClick.Data
 
 
         /**
-         * [일반 설정] 불러오기 - no.143 일반 설정 - 버전 확인 추가 및 버전 비교 삭제
+         * [일반 설정] 불러오기
          */
         public void Load_ProgramSettings_FromFile()
         {
@@ -174,7 +174,7 @@ namespace Smart_AutoClick.Data
                         // The read order must mirror the write order in
                         // Save_ProgramSettings_ToFile line by line. Each unlabeled ReadLine skips
                         // a label line.
-                        sr.ReadLine();  // 버전                        // no.143 일반 설정 - 버전 확인 추가 및 버전 비교 삭제     
+                        sr.ReadLine();  // 버전
                         sr.ReadLine();  // 항목 명칭
 
                         // 일반 클릭(1) 설정
@@ -212,11 +212,11 @@ namespace Smart_AutoClick.Data
                         sr.ReadLine();
                         Curr_State._Is_Hide_MainForm_AtClicking = Convert.ToBoolean(sr.ReadLine());
                         sr.ReadLine();
-                        ClickSetting._Standard_Time = (StandardTime)Enum.Parse(typeof(StandardTime), sr.ReadLine());    // no.137 시간 일치시키기 - 기준 시간
+                        ClickSetting._Standard_Time = (StandardTime)Enum.Parse(typeof(StandardTime), sr.ReadLine());    // 기준 시간
                         sr.ReadLine();
                         // A short file leaves this null, because ReadLine returns null at end of
                         // stream.
-                        ClickSetting._SyncWebServer_Url = sr.ReadLine();                                                // no.137 시간 일치시키기 - 시간 일치 웹서버
+                        ClickSetting._SyncWebServer_Url = sr.ReadLine();                                                // 시간 일치 웹서버
                     }
                 }
                 catch (Exception ex)
@@ -459,7 +459,7 @@ namespace Smart_AutoClick.Data
 
 
         /**
-         * [단축키] 버전 확인 - no.99 단축키 설정 - 버전관리
+         * [단축키] 버전 확인
          */
         public void Check_Version_OfHotkeySettingFile()
         {
@@ -493,7 +493,7 @@ namespace Smart_AutoClick.Data
         } // end of Check_Version_OfHotkeySettingFile()
 
         /*
-         * [단축키] 저장하기 - no.99 단축키 설정 - 더 쉽게 변경해보기 / 텍스트 파일 차용하기
+         * [단축키] 저장하기
          */
         public void Save_HotKey_ToFile()
         {
@@ -530,7 +530,7 @@ namespace Smart_AutoClick.Data
         } // end of Save_HotKey_ToFile()
 
         /*
-         * [단축키] 불러오기 - no.99 단축키 설정 - 버전관리
+         * [단축키] 불러오기
          */
         public void Load_HotKey_FromFile()
         {
@@ -578,7 +578,7 @@ namespace Smart_AutoClick.Data
         } // end of Load_HotKey_FromFile()
 
         /*
-         * 기본 폴더 경로 결정하기 - no.128 설정 폴더 정리
+         * 기본 폴더 경로 결정하기
          */
         private void Determine_BasicDataFolder_Path()
         {

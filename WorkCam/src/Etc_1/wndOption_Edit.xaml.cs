@@ -283,7 +283,7 @@ namespace WorkCam.Etc_1
             return int.TryParse(checking_string, out return_value);
         }
 
-        //2021_0127 - 값들을 컨트롤에 출력만할뿐, 옵션파일 자체를 건 드리진 않음.
+        // 값들을 컨트롤에 출력만할뿐, 옵션파일 자체를 건 드리진 않음.
         private void Output_ProgramSettings_ToControl()
         {
             chkTopmost.IsChecked = Curr_State._Is_Topmost;

@@ -11,7 +11,7 @@ namespace Smart_AutoClick.Etc_1.Hot_Key
          * Field
          --------------------------------------------------------------*/
         /* 시스템 변수 ---------| System Variable */
-        public static string _HotKeySaving_PathFilename = @"C:\ProgramData\DralaTra\SmartAutoClick\HotKey_Contents.txt";             // 단축키 설정 저장 위치 - no.99 설정 단일화
+        public static string _HotKeySaving_PathFilename = @"C:\ProgramData\DralaTra\SmartAutoClick\HotKey_Contents.txt";             // 단축키 설정 저장 위치
 
         /* 저장하고 있는 값 ---------| Save variable */
         public static List<bool> _Enable_List = new List<bool>();           // 해당 단축키 사용 여부
@@ -35,7 +35,7 @@ namespace Smart_AutoClick.Etc_1.Hot_Key
         /*------------------------------------------------------------
          * Property
          --------------------------------------------------------------*/
-        public static readonly int _Total_Hotkey_Count = 2;                 // 총 단축키 수 - no.99 설정 단일화
+        public static readonly int _Total_Hotkey_Count = 2;                 // 총 단축키 수
         /// <summary>
         /// Holds -1 when the last pressed key matched no enabled hotkey, otherwise the index into
         /// the parallel lists.
@@ -54,7 +54,6 @@ namespace Smart_AutoClick.Etc_1.Hot_Key
          */
         public static void Set_DefaultEnable()
         {
-            // no.99 설정 단일화
             _Enable_List.Add(true);
             // Adds one entry per hotkey. The number of Add calls here and in the other Set_Default
             // methods must equal _Total_Hotkey_Count, or indexing by hotkey number fails.
@@ -66,7 +65,6 @@ namespace Smart_AutoClick.Etc_1.Hot_Key
          */
         public static void Set_Index()
         {
-            // no.99 설정 단일화
             for (int i = 0; i < _Total_Hotkey_Count; i++)
                 _Index_List.Add(i);
         }
@@ -76,7 +74,6 @@ namespace Smart_AutoClick.Etc_1.Hot_Key
          */
         public static void Set_DefaultName()
         {
-            // no.99 설정 단일화
             _Name_List.Add("시작, 종료");
             // The order of the names fixes which hotkey index means which action in the other
             // lists.
@@ -88,7 +85,6 @@ namespace Smart_AutoClick.Etc_1.Hot_Key
          */
         public static void Set_DefaultCtrl()
         {
-            // no.99 설정 단일화
             _CombiKey_Ctrl_List.Add(true);
             // Both default hotkeys use Ctrl, so the defaults are Ctrl+F2 and Ctrl+F3.
             _CombiKey_Ctrl_List.Add(true);
@@ -100,7 +96,6 @@ namespace Smart_AutoClick.Etc_1.Hot_Key
          */
         public static void Set_DefaultShift()
         {
-            // no.99 설정 단일화
             _CombiKey_Shift_List.Add(false);
             _CombiKey_Shift_List.Add(false);
         }
@@ -110,7 +105,6 @@ namespace Smart_AutoClick.Etc_1.Hot_Key
          */
         public static void Set_DefaultAlt()
         {
-            // no.99 설정 단일화
             _CombiKey_Alt_List.Add(false);
             _CombiKey_Alt_List.Add(false);
         }
@@ -120,7 +114,6 @@ namespace Smart_AutoClick.Etc_1.Hot_Key
          */
         public static void Set_DefaultNormalkey()
         {
-            // no.99 설정 단일화
             _NormalKey_List.Add(NormalKey.F2);
             // F2 and F3 line up with indexes 0 and 1 of the name list.
             _NormalKey_List.Add(NormalKey.F3);
@@ -131,7 +124,6 @@ namespace Smart_AutoClick.Etc_1.Hot_Key
          */
         public static string Get_Hotkey_WithKeyNum(int key_num)
         {
-            // no.99 설정 단일화
             string ctrl = "";
             string shift = "";
             string alt = "";
