@@ -155,7 +155,7 @@ namespace Tests
                 _Adv_Folder = Path.Combine(_Temp_Folder, "Adv"),
                 _Last_AdvTime_PathFilename = Path.Combine(_Temp_Folder, "Adv", "Ad_LastTime.txt"),
                 // As in the program, the homepage file's folder is not the Adv folder and is not made yet.
-                _Last_HonmepageTime_PathFilename = Path.Combine(_Temp_Folder, "DralaTra", "Homepage_LastTime.txt"),
+                _Last_HomepageTime_PathFilename = Path.Combine(_Temp_Folder, "DralaTra", "Homepage_LastTime.txt"),
             };
         }
 
@@ -187,9 +187,9 @@ namespace Tests
             eyecover.Save_CurrTime_ForHomepage();
             Assert.False(eyecover.Is_OutputHomepageTime());
 
-            File.WriteAllText(eyecover._Last_HonmepageTime_PathFilename, "not a time");
+            File.WriteAllText(eyecover._Last_HomepageTime_PathFilename, "not a time");
             Assert.True(eyecover.Is_OutputHomepageTime());
-            Assert.False(File.Exists(eyecover._Last_HonmepageTime_PathFilename));
+            Assert.False(File.Exists(eyecover._Last_HomepageTime_PathFilename));
         }
 
         [Fact]

@@ -107,7 +107,7 @@ namespace Tests
         {
             var eyecover = new Check_Eyecover { _Adv_Folder = Path.Combine(_Temp_Folder, "Adv") };
             // The homepage file lies outside the Adv folder, in a folder not made yet.
-            typeof(Check_Eyecover).GetField("_Last_HonmepageTime_PathFilename", BindingFlags.NonPublic | BindingFlags.Instance)
+            typeof(Check_Eyecover).GetField("_Last_HomepageTime_PathFilename", BindingFlags.NonPublic | BindingFlags.Instance)
                 .SetValue(eyecover, Path.Combine(_Temp_Folder, "DralaTra", "Homepage_LastTime.txt"));
 
             Assert.True(eyecover.Is_OutputHomepageTime());

@@ -26,9 +26,9 @@ namespace Smart_AutoClick.Adv
         public bool Is_Output_AdvTime;
 
         // For Homepage !
-        public string _Last_HonmepageTime_PathFilename = "C:\\ProgramData\\DralaTra\\Homepage_LastTime.txt";
+        public string _Last_HomepageTime_PathFilename = "C:\\ProgramData\\DralaTra\\Homepage_LastTime.txt";
         private string _Homepage_LastTime;
-        private double _TinmeSpan_OfHomepageAllow = 15.0; // default, These applications will open default homepage : 15 Days.
+        private double _TimeSpan_OfHomepageAllow = 15.0; // default, These applications will open default homepage : 15 Days.
 
         // For Poposed To Pay
         private double _DaySpan_OfUseDurationAllow = 365; // These applications will propose to pay money after use at least one year.
@@ -84,13 +84,13 @@ namespace Smart_AutoClick.Adv
         public void Save_CurrTime_ForAdvertise()
         {
             Create_OptionFolder();
-            DateTime _dattTime = DateTime.Now;
+            DateTime _dateTime = DateTime.Now;
             // The field and the file get the same "year-month-day=hour:minute:second" text from
             // one DateTime.
-            _Adv_LastTime = Translate_DateTime_ToString(_dattTime);
+            _Adv_LastTime = Translate_DateTime_ToString(_dateTime);
             try
             {
-                File.WriteAllText(_Last_AdvTime_PathFilename, Translate_DateTime_ToString(_dattTime));
+                File.WriteAllText(_Last_AdvTime_PathFilename, Translate_DateTime_ToString(_dateTime));
             }
             catch
             {
@@ -118,7 +118,7 @@ namespace Smart_AutoClick.Adv
             Curr_DaySpan = _TimeSpan.TotalDays;
 
             // Allowed after 15 days by default, counted in fractional days.
-            if (Curr_DaySpan >= _TinmeSpan_OfHomepageAllow)
+            if (Curr_DaySpan >= _TimeSpan_OfHomepageAllow)
             {
                 return true;
             }
@@ -128,25 +128,25 @@ namespace Smart_AutoClick.Adv
         public void Save_CurrTime_ForHomepage()
         {
             Create_OptionFolder();
-            DateTime _dattTime = DateTime.Now;
+            DateTime _dateTime = DateTime.Now;
             // Stored in the current culture's default format, which the reader parses with
             // Convert.ToDateTime; a culture change between save and read can make parsing fail and
             // the file be deleted.
-            _Homepage_LastTime = _dattTime.ToLocalTime().ToString();
+            _Homepage_LastTime = _dateTime.ToLocalTime().ToString();
             try
             {
                 // The homepage file lies outside _Adv_Folder, the only folder Create_OptionFolder
                 // makes, so its own folder is made here.
-                Directory.CreateDirectory(Path.GetDirectoryName(_Last_HonmepageTime_PathFilename));
-                File.WriteAllText(_Last_HonmepageTime_PathFilename, _Homepage_LastTime);
+                Directory.CreateDirectory(Path.GetDirectoryName(_Last_HomepageTime_PathFilename));
+                File.WriteAllText(_Last_HomepageTime_PathFilename, _Homepage_LastTime);
             }
             catch
             {
-                if (File.Exists(_Last_HonmepageTime_PathFilename))
+                if (File.Exists(_Last_HomepageTime_PathFilename))
                 {
                     try
                     {
-                        File.Delete(_Last_HonmepageTime_PathFilename);
+                        File.Delete(_Last_HomepageTime_PathFilename);
                     }
                     catch
                     {
@@ -234,13 +234,13 @@ namespace Smart_AutoClick.Adv
                     // reports a fixed early placeholder time, so the seeded date is far in the
                     // past.
                     FileInfo _FileInfo = new FileInfo(_AppDirectory + @"\uninstall.exe");
-                    DateTime _moifiedDate = _FileInfo.LastWriteTime;
+                    DateTime _modifiedDate = _FileInfo.LastWriteTime;
                     // The local time is written to the file, while the unconverted value is
                     // returned.
-                    DateTime _LocalToTimeClick = _moifiedDate.ToLocalTime();
-                    string _TimeString = Translate_DateTime_ToString(_LocalToTimeClick);
+                    DateTime _LocalModifiedDate = _modifiedDate.ToLocalTime();
+                    string _TimeString = Translate_DateTime_ToString(_LocalModifiedDate);
                     File.WriteAllText(_Last_AdvTime_PathFilename, _TimeString);
-                    return _moifiedDate;
+                    return _modifiedDate;
                 }
                 catch 
                 {
@@ -284,24 +284,24 @@ namespace Smart_AutoClick.Adv
         }
         private DateTime Get_LastHomepageTime()
         {
-            if (File.Exists(_Last_HonmepageTime_PathFilename) == false)
+            if (File.Exists(_Last_HomepageTime_PathFilename) == false)
             {
                 return new DateTime(2019, 7, 1, 1, 10, 10);
             }
 
             try
             {
-                string _TimeData = File.ReadAllText(_Last_HonmepageTime_PathFilename);
+                string _TimeData = File.ReadAllText(_Last_HomepageTime_PathFilename);
                 DateTime _DateTime = Convert.ToDateTime(_TimeData);
                 return _DateTime;
             }
             catch 
             {
-                if (File.Exists(_Last_HonmepageTime_PathFilename))
+                if (File.Exists(_Last_HomepageTime_PathFilename))
                 {
                     try
                     {
-                        File.Delete(_Last_HonmepageTime_PathFilename);
+                        File.Delete(_Last_HomepageTime_PathFilename);
                         return new DateTime(2019, 7, 1, 1, 10, 10);
                     }
                     catch

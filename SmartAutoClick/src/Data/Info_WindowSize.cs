@@ -21,9 +21,9 @@ namespace Smart_AutoClick.Data
         public static int _MainWindow_SmartClick_Height = 556;
         public static int _NewSmartClick_Width = 777;
         public static int _NewSmartClick_Height = 338;
-        public static int _SmarkClickModify_Width = 772;
-        public static int _SmarkClickModify_Height = 308;
-        public static int _SmarkClickAdd_Width = 774;
+        public static int _SmartClickModify_Width = 772;
+        public static int _SmartClickModify_Height = 308;
+        public static int _SmartClickAdd_Width = 774;
         public static int _SmartClickAdd_Height = 301;
         /*------------------------------------------------------------
          * Field

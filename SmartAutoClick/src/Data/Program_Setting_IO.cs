@@ -395,12 +395,12 @@ namespace Smart_AutoClick.Data
                     sw.WriteLine(Info_WindowSize._NewSmartClick_Height.ToString());
 
                     sw.WriteLine("스마트클릭 수정의 크기 : 폭경");
-                    sw.WriteLine(Info_WindowSize._SmarkClickModify_Width.ToString());
+                    sw.WriteLine(Info_WindowSize._SmartClickModify_Width.ToString());
                     sw.WriteLine("스마트클릭 수정의 크기 : 폭경");
-                    sw.WriteLine(Info_WindowSize._SmarkClickModify_Height.ToString());
+                    sw.WriteLine(Info_WindowSize._SmartClickModify_Height.ToString());
 
                     sw.WriteLine("스마트클릭 추가의 크기 : 폭경");
-                    sw.WriteLine(Info_WindowSize._SmarkClickAdd_Width.ToString());
+                    sw.WriteLine(Info_WindowSize._SmartClickAdd_Width.ToString());
                     sw.WriteLine("스마트클릭 추가의 크기 : 높이");
                     sw.WriteLine(Info_WindowSize._SmartClickAdd_Height.ToString());
                 } // end of using(현재 창 크기)
@@ -442,12 +442,12 @@ namespace Smart_AutoClick.Data
                         Info_WindowSize._NewSmartClick_Height = Convert.ToInt32(sr.ReadLine());
 
                         sr.ReadLine();
-                        Info_WindowSize._SmarkClickModify_Width = Convert.ToInt32(sr.ReadLine());
+                        Info_WindowSize._SmartClickModify_Width = Convert.ToInt32(sr.ReadLine());
                         sr.ReadLine();
-                        Info_WindowSize._SmarkClickModify_Height = Convert.ToInt32(sr.ReadLine());
+                        Info_WindowSize._SmartClickModify_Height = Convert.ToInt32(sr.ReadLine());
 
                         sr.ReadLine();
-                        Info_WindowSize._SmarkClickAdd_Width = Convert.ToInt32(sr.ReadLine());
+                        Info_WindowSize._SmartClickAdd_Width = Convert.ToInt32(sr.ReadLine());
                         sr.ReadLine();
                         Info_WindowSize._SmartClickAdd_Height = Convert.ToInt32(sr.ReadLine());
                     } // end of using(현재 창 크기)

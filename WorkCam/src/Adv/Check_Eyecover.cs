@@ -28,8 +28,8 @@ namespace WorkCam.Adv
         public string _Adv_Folder = "C:\\ProgramData\\DralaTra\\WorkCam\\Adv";
         public string _Last_AdvTime_PathFilename = "C:\\ProgramData\\DralaTra\\WorkCam\\Adv\\Ad_LastTime.txt";
         private double _TimeSpan_OfAdvAllow = 1;
-        private string _Last_HonmepageTime_PathFilename = "C:\\DralaTra\\Homepage_LastTime.txt";
-        private double _TinmeSpan_OfHomepageAllow = 15;
+        private string _Last_HomepageTime_PathFilename = "C:\\DralaTra\\Homepage_LastTime.txt";
+        private double _TimeSpan_OfHomepageAllow = 15;
         #endregion
 
 
@@ -131,7 +131,7 @@ namespace WorkCam.Adv
             TimeSpan t = DateTime.Now - lastsavetime;
             Curr_DaySpan = t.TotalDays;
 
-            if (Curr_DaySpan >= _TinmeSpan_OfHomepageAllow)
+            if (Curr_DaySpan >= _TimeSpan_OfHomepageAllow)
             {
                 return true;
             }
@@ -151,16 +151,16 @@ namespace WorkCam.Adv
             try
             {
                 // The homepage file lies outside _Adv_Folder, so its own folder is made here.
-                Directory.CreateDirectory(Path.GetDirectoryName(_Last_HonmepageTime_PathFilename));
-                File.WriteAllText(_Last_HonmepageTime_PathFilename, _Homepage_LastTime);
+                Directory.CreateDirectory(Path.GetDirectoryName(_Last_HomepageTime_PathFilename));
+                File.WriteAllText(_Last_HomepageTime_PathFilename, _Homepage_LastTime);
             }
             catch
             {
-                if (File.Exists(_Last_HonmepageTime_PathFilename))
+                if (File.Exists(_Last_HomepageTime_PathFilename))
                 {
                     try
                     {
-                        System.IO.File.Delete(_Last_HonmepageTime_PathFilename);
+                        System.IO.File.Delete(_Last_HomepageTime_PathFilename);
                     }
                     catch
                     {
@@ -304,7 +304,7 @@ namespace WorkCam.Adv
         }
         private DateTime Get_LastHomepageTime()
         {
-            if (File.Exists(_Last_HonmepageTime_PathFilename) == false)
+            if (File.Exists(_Last_HomepageTime_PathFilename) == false)
             {
                 return new DateTime(2019, 7, 1, 1, 10, 10);
             }
@@ -312,15 +312,15 @@ namespace WorkCam.Adv
             {
                 try
                 {
-                    return Convert.ToDateTime(File.ReadAllText(_Last_HonmepageTime_PathFilename));
+                    return Convert.ToDateTime(File.ReadAllText(_Last_HomepageTime_PathFilename));
                 }
                 catch
                 {
-                    if (File.Exists(_Last_HonmepageTime_PathFilename))
+                    if (File.Exists(_Last_HomepageTime_PathFilename))
                     {
                         try
                         {
-                            System.IO.File.Delete(_Last_HonmepageTime_PathFilename);
+                            System.IO.File.Delete(_Last_HomepageTime_PathFilename);
                             return new DateTime(2019, 7, 1, 1, 10, 10);
                         }
                         catch
