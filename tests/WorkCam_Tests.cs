@@ -69,9 +69,9 @@ namespace Tests
         /// <summary>
         /// The server cannot be reached here, so the latest version stays the one the test sets.
         /// </summary>
-        static bool Is_OutputUpdateTime(string title, int lastest_version_num)
+        static bool Is_OutputUpdateTime(string title, int latest_version_num)
         {
-            var check_update = new Check_Update { _Lastest_Version_Num = lastest_version_num };
+            var check_update = new Check_Update { _Latest_Version_Num = latest_version_num };
             check_update.Is_OutputUpdateTime(title);
             return check_update.Is_Output_UpdateTime;
         }

@@ -234,7 +234,7 @@ namespace WorkCam
             __Check_Update.Is_OutputUpdateTime(Title);
             if (__Check_Update.Is_Output_UpdateTime)
             {
-                new wndUpdateAlarm(__Check_Update._Update_Html, __Check_Update._Lastest_Version_Num).ShowDialog();
+                new wndUpdateAlarm(__Check_Update._Update_Html, __Check_Update._Latest_Version_Num).ShowDialog();
                 __Check_Update.Save_CurrTime_ForUpdate();
             }
         }

@@ -54,7 +54,7 @@ namespace WorkCam.Data
                     sw.WriteLine("녹화 시작 시 최소화");
                     sw.WriteLine(Program_Settings._Is_Minimize_AtRecord.ToString());
                     sw.WriteLine("녹화 중지 시 창 표시");
-                    sw.WriteLine(Program_Settings._Is_Show_AtRexordStop.ToString());
+                    sw.WriteLine(Program_Settings._Is_Show_AtRecordStop.ToString());
                     sw.WriteLine("삭제 시 확인");
                     sw.WriteLine(Program_Settings._Is_Ask_SelectedDelete.ToString());
                     sw.WriteLine("재생 간격에 매크로 시간 포함");
@@ -91,7 +91,7 @@ namespace WorkCam.Data
                         sr.ReadLine();
                         Program_Settings._Is_Minimize_AtRecord = Convert.ToBoolean(sr.ReadLine());
                         sr.ReadLine();
-                        Program_Settings._Is_Show_AtRexordStop = Convert.ToBoolean(sr.ReadLine());
+                        Program_Settings._Is_Show_AtRecordStop = Convert.ToBoolean(sr.ReadLine());
                         sr.ReadLine();
                         Program_Settings._Is_Ask_SelectedDelete = Convert.ToBoolean(sr.ReadLine());
                         sr.ReadLine();

@@ -26,7 +26,7 @@ namespace WorkCam.Data
 
         /* 일반 설정 */
         public static bool _Is_Minimize_AtRecord = true;                // 녹화 시작 시 최소화
-        public static bool _Is_Show_AtRexordStop = true;                // 녹화 중지 시 창 표시
+        public static bool _Is_Show_AtRecordStop = true;                // 녹화 중지 시 창 표시
         public static bool _Is_Ask_SelectedDelete = true;               // 삭제 시 확인
         public static bool _Is_Contain_MacroTime_InPlaybackTimegap = false; // 재생 간격에 매크로 시간 포함
         /*------------------------------------------------------------

@@ -48,7 +48,7 @@ namespace WorkCam.Etc_1
 
             Set_NormalKeyName_ToCombobox();
             Set_CheckEdit_ToList();
-            Set_ComboBoxEdit_YoList();
+            Set_ComboBoxEdit_ToList();
 
             Set_CurrHotkey_ToCheckedit();
             Select_Item_OfCombobox();
@@ -86,7 +86,7 @@ namespace WorkCam.Etc_1
             {
                 Curr_State._Is_Topmost = chkTopmost.IsChecked.Value;
                 Program_Settings._Is_Minimize_AtRecord = chkMinimize_AtRecordStart.IsChecked.Value;
-                Program_Settings._Is_Show_AtRexordStop = chkShow_AtRecordStop.IsChecked.Value;
+                Program_Settings._Is_Show_AtRecordStop = chkShow_AtRecordStop.IsChecked.Value;
                 Program_Settings._Is_Ask_SelectedDelete = chkAsk_AtDelete.IsChecked.Value;
                 Program_Settings._Is_Contain_MacroTime_InPlaybackTimegap = chkMacroTime_InPlaybackTimegap.IsChecked.Value;
 
@@ -288,7 +288,7 @@ namespace WorkCam.Etc_1
         {
             chkTopmost.IsChecked = Curr_State._Is_Topmost;
             chkMinimize_AtRecordStart.IsChecked = Program_Settings._Is_Minimize_AtRecord;
-            chkShow_AtRecordStop.IsChecked = Program_Settings._Is_Show_AtRexordStop;
+            chkShow_AtRecordStop.IsChecked = Program_Settings._Is_Show_AtRecordStop;
             chkAsk_AtDelete.IsChecked = Program_Settings._Is_Ask_SelectedDelete;
             chkMacroTime_InPlaybackTimegap.IsChecked = Program_Settings._Is_Contain_MacroTime_InPlaybackTimegap;
         }
@@ -314,7 +314,7 @@ namespace WorkCam.Etc_1
             _CheckBox_Hotkey_Name.Add(cbHotkey_Name_1);
         }
 
-        private void Set_ComboBoxEdit_YoList()
+        private void Set_ComboBoxEdit_ToList()
         {
             _ComboBox_Hotkey_NormalKey.Add(cbHotkey_Normal_0);
             _ComboBox_Hotkey_NormalKey.Add(cbHotkey_Normal_1);

@@ -16,7 +16,7 @@ namespace WorkCam.Etc_1.MouseKey_Record
         public static int _Record_Precision = 5;
         public static int _Playback_Speed = 5;
 
-        public static bool _Is_Repeat_Unlimilty = false;
+        public static bool _Is_Repeat_Unlimited = false;
         public static long _Playback_Repeat_Count = 1;
         /// <summary>
         /// Gap between two playbacks, in milliseconds.

@@ -38,7 +38,7 @@ namespace WorkCam.Etc_1.Play_Back
                 + Convert.ToDouble(cbSecond.SelectedItem.ToString())) * 1000;
 
             _Wnd_Select_PlaybackFile._Temp_Playback_Timegap = _Temp_Playback_Timegap;
-            Output_Millisecond_ToHoueMinuteSecond();
+            Output_Millisecond_ToHourMinuteSecond();
 
             this.DialogResult = true;
             this.Close();
@@ -81,7 +81,7 @@ namespace WorkCam.Etc_1.Play_Back
         /// <summary>
         /// Writes into the owner's public text box; zero parts are left out.
         /// </summary>
-        public void Output_Millisecond_ToHoueMinuteSecond()
+        public void Output_Millisecond_ToHourMinuteSecond()
         {
             string str_Playback_TimeGap_Total = "";
 

@@ -41,7 +41,7 @@ namespace WorkCam.Etc_1.Play_Back
         string _PlayingRecordFile_PathFilename;
         string _PlayingRecordFile_PureFilename;
 
-        bool   _Temp_Is_Repeat_Unlimilty;
+        bool   _Temp_Is_Repeat_Unlimited;
         long   _Temp_Playback_Repeat_Count;
         /// <summary>
         /// Public so wndPlayback_TimeGap can read and overwrite it; it is copied to RecordData only
@@ -66,8 +66,8 @@ namespace WorkCam.Etc_1.Play_Back
         /// </summary>
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            Set_TempValue_FromStaticVarible();
-            Set_InitialValue__OfControl();
+            Set_TempValue_FromStaticVariable();
+            Set_InitialValue_OfControl();
 
             Output_RecordFileList_ToListbox();
         }
@@ -113,7 +113,7 @@ namespace WorkCam.Etc_1.Play_Back
                 return;
             }
 
-            else if (_Temp_Is_Repeat_Unlimilty == false && txtPlayback_RepeatCount.Text == "")
+            else if (_Temp_Is_Repeat_Unlimited == false && txtPlayback_RepeatCount.Text == "")
             {
                 MessageBox.Show("재생 횟수를 입력하지 않았습니다.\r\n횟수를 입력하세요.", "알림", MessageBoxButton.OK, MessageBoxImage.Information);
                 return;
@@ -122,7 +122,7 @@ namespace WorkCam.Etc_1.Play_Back
             // Is_Number only accepts values that fit in Int32, so a count such as 3000000000 is
             // refused even though the stored count is a long.
             bool is_number = Is_Number(txtPlayback_RepeatCount.Text);
-            if (_Temp_Is_Repeat_Unlimilty == false && is_number == false)
+            if (_Temp_Is_Repeat_Unlimited == false && is_number == false)
             {
                 MessageBox.Show("재생 횟수는 숫자여야 합니다.", "알림", MessageBoxButton.OK, MessageBoxImage.Information);
                 txtPlayback_RepeatCount.Text = "";
@@ -130,7 +130,7 @@ namespace WorkCam.Etc_1.Play_Back
                 return;
             }
 
-            else if (_Temp_Is_Repeat_Unlimilty == false && System.Convert.ToInt32(txtPlayback_RepeatCount.Text) < 1)
+            else if (_Temp_Is_Repeat_Unlimited == false && System.Convert.ToInt32(txtPlayback_RepeatCount.Text) < 1)
             {
                 MessageBox.Show("재생 횟수는 1보다 작으면 안됩니다.", "알림", MessageBoxButton.OK, MessageBoxImage.Information);
                 txtPlayback_RepeatCount.Text = "";
@@ -141,7 +141,7 @@ namespace WorkCam.Etc_1.Play_Back
             // Control values go into the temp fields first, then all temp fields, including the
             // gap set in the time-gap dialog, are copied to RecordData together.
             Set_TempValue_FromControl();
-            Set_StaticValue_FromTempVarible();
+            Set_StaticValue_FromTempVariable();
 
             Curr_State._Selected_Playback_Record_PathFilename = _PlayingRecordFile_PathFilename;
 
@@ -199,7 +199,7 @@ namespace WorkCam.Etc_1.Play_Back
             tbPlayback_RepeatCount.Visibility = Visibility.Collapsed;
             txtPlayback_RepeatCount.Visibility = Visibility.Collapsed;
             tbCount.Visibility = Visibility.Collapsed;
-            _Temp_Is_Repeat_Unlimilty = true;
+            _Temp_Is_Repeat_Unlimited = true;
         }
 
         private void ChkRepeat_Unlimit_Unchecked(object sender, RoutedEventArgs e)
@@ -207,17 +207,17 @@ namespace WorkCam.Etc_1.Play_Back
             tbPlayback_RepeatCount.Visibility = Visibility.Visible;
             txtPlayback_RepeatCount.Visibility = Visibility.Visible;
             tbCount.Visibility = Visibility.Visible;
-            _Temp_Is_Repeat_Unlimilty = false;
+            _Temp_Is_Repeat_Unlimited = false;
         }
 
 
         /// <summary>
         /// Works on copies so that Cancel leaves RecordData unchanged.
         /// </summary>
-        private void Set_TempValue_FromStaticVarible()
+        private void Set_TempValue_FromStaticVariable()
         {
             _Temp_Playback_Repeat_Count     = RecordData._Playback_Repeat_Count;
-            _Temp_Is_Repeat_Unlimilty       = RecordData._Is_Repeat_Unlimilty;
+            _Temp_Is_Repeat_Unlimited       = RecordData._Is_Repeat_Unlimited;
             _Temp_Playback_Timegap          = RecordData._Playback_Timegap;
         }
 
@@ -229,20 +229,20 @@ namespace WorkCam.Etc_1.Play_Back
         {
             if (Is_Number(txtPlayback_RepeatCount.Text))
                 _Temp_Playback_Repeat_Count = System.Convert.ToInt32(txtPlayback_RepeatCount.Text);
-            _Temp_Is_Repeat_Unlimilty       = chkRepeat_Unlimit.IsChecked.Value;
+            _Temp_Is_Repeat_Unlimited       = chkRepeat_Unlimit.IsChecked.Value;
         }
 
-        private void Set_StaticValue_FromTempVarible()
+        private void Set_StaticValue_FromTempVariable()
         {
             RecordData._Playback_Repeat_Count   = _Temp_Playback_Repeat_Count;
-            RecordData._Is_Repeat_Unlimilty     = _Temp_Is_Repeat_Unlimilty;
+            RecordData._Is_Repeat_Unlimited     = _Temp_Is_Repeat_Unlimited;
             RecordData._Playback_Timegap        = _Temp_Playback_Timegap;
         }
 
-        private void Set_InitialValue__OfControl()
+        private void Set_InitialValue_OfControl()
         {
             txtPlayback_RepeatCount.Text = _Temp_Playback_Repeat_Count.ToString();
-            chkRepeat_Unlimit.IsChecked = _Temp_Is_Repeat_Unlimilty;
+            chkRepeat_Unlimit.IsChecked = _Temp_Is_Repeat_Unlimited;
             txtPlayback_TimeGap.Text = Get_CurrTimeGap_String(_Temp_Playback_Timegap);
         }
 

@@ -34,7 +34,7 @@ namespace WorkCam.Etc_1.Reservation_Click
         private void Button_Click(object sender, RoutedEventArgs e)
         {
             MouseKey_Record.RecordData._Playback_Timegap = Calculate_TimeGap_Millisecond();
-            Output_Millisecond_ToHoueMinuteSecond();
+            Output_Millisecond_ToHourMinuteSecond();
 
             this.DialogResult = true;
             Close();
@@ -101,7 +101,7 @@ namespace WorkCam.Etc_1.Reservation_Click
         }
 
         //밀리초=>시분초로 변환하여 출력한다.
-        public void Output_Millisecond_ToHoueMinuteSecond()
+        public void Output_Millisecond_ToHourMinuteSecond()
         {
             var hour_string = "";
             var minute_string = "";

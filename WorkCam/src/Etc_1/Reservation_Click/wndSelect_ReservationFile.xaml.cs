@@ -31,7 +31,7 @@ namespace WorkCam.Etc_1.Reservation_Click
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            Set_InitialValue__OfControl();
+            Set_InitialValue_OfControl();
             Output_RecordFileList_ToListbox();
         }
 
@@ -43,14 +43,14 @@ namespace WorkCam.Etc_1.Reservation_Click
                 return;
             }
 
-            if (RecordData._Is_Repeat_Unlimilty == false && this.txtPlayback_RepeatCount.Text == "")
+            if (RecordData._Is_Repeat_Unlimited == false && this.txtPlayback_RepeatCount.Text == "")
             {
                 MessageBox.Show("재생 횟수를 입력하지 않았습니다.\r\n횟수를 입력하세요.", "알림", MessageBoxButton.OK, MessageBoxImage.Information);
                 return;
             }
 
             bool result = Is_Number(this.txtPlayback_RepeatCount.Text);
-            if (RecordData._Is_Repeat_Unlimilty == false && result == false)
+            if (RecordData._Is_Repeat_Unlimited == false && result == false)
             {
                 MessageBox.Show("재생 횟수는 숫자여야 합니다.", "알림", MessageBoxButton.OK, MessageBoxImage.Information);
                 txtPlayback_RepeatCount.Text = "";
@@ -58,7 +58,7 @@ namespace WorkCam.Etc_1.Reservation_Click
                 return;
             }
 
-            if (RecordData._Is_Repeat_Unlimilty == false && Convert.ToInt32(this.txtPlayback_RepeatCount.Text) < 1)
+            if (RecordData._Is_Repeat_Unlimited == false && Convert.ToInt32(this.txtPlayback_RepeatCount.Text) < 1)
             {
                 MessageBox.Show("재생 횟수는 1보다 작으면 안됩니다.", "알림", MessageBoxButton.OK, MessageBoxImage.Information);
                 txtPlayback_RepeatCount.Text = "";
@@ -68,7 +68,7 @@ namespace WorkCam.Etc_1.Reservation_Click
 
 
             //데이터 저장
-            if (RecordData._Is_Repeat_Unlimilty == false)
+            if (RecordData._Is_Repeat_Unlimited == false)
                 RecordData._Playback_Repeat_Count = Convert.ToInt32(this.txtPlayback_RepeatCount.Text);
 
             Curr_State._Selected_Playback_Record_PathFilename = _PlayingRecordFile_PathFilename;
@@ -123,23 +123,23 @@ namespace WorkCam.Etc_1.Reservation_Click
         {
             tbPlayback_RepeatCount.Visibility = Visibility.Hidden;
             txtPlayback_RepeatCount.Visibility = Visibility.Hidden;
-            RecordData._Is_Repeat_Unlimilty = true;
+            RecordData._Is_Repeat_Unlimited = true;
         }
 
         private void ChkRepeat_Unlimit_Unchecked(object sender, RoutedEventArgs e)
         {
             tbPlayback_RepeatCount.Visibility = Visibility.Visible;
             txtPlayback_RepeatCount.Visibility = Visibility.Visible;
-            RecordData._Is_Repeat_Unlimilty = false;
+            RecordData._Is_Repeat_Unlimited = false;
         }
 
         private void Window_Closing(object sender, CancelEventArgs e)
         {
         }
-        void Set_InitialValue__OfControl()
+        void Set_InitialValue_OfControl()
         {
             txtPlayback_RepeatCount.Text = RecordData._Playback_Repeat_Count.ToString();
-            chkRepeat_Unlimit.IsChecked = RecordData._Is_Repeat_Unlimilty;
+            chkRepeat_Unlimit.IsChecked = RecordData._Is_Repeat_Unlimited;
             Output_CurrTimeGap_ToTextbox();
         }
 

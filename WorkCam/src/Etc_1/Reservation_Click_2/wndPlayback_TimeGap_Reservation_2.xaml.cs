@@ -36,7 +36,7 @@ namespace WorkCam.Etc_1.Reservation_Click_2
             // The gap is saved before the text is written, and both happen before the dialog
             // closes with a true result.
             MouseKey_Record.RecordData._Playback_Timegap = Calculate_TimeGap_Millisecond();
-            Output_Millisecond_ToHoueMinuteSecond();
+            Output_Millisecond_ToHourMinuteSecond();
 
             this.DialogResult = true;
             Close();
@@ -103,7 +103,7 @@ namespace WorkCam.Etc_1.Reservation_Click_2
         }
 
         //밀리초=>시분초로 변환하여 출력한다.
-        public void Output_Millisecond_ToHoueMinuteSecond()
+        public void Output_Millisecond_ToHourMinuteSecond()
         {
             var hour_string = "";
             var minute_string = "";

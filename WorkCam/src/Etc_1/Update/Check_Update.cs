@@ -19,19 +19,19 @@ namespace WorkCam.Etc_1.Update
     {
         public string _Update_Html = "http://updates.example/Info2/WorkCam_Pro/WorkCam_Pro_UpdateAlarm_1.html";
         string _Update_TimeSpan_Html = "http://updates.example/Info2/WorkCam_Pro/WorkCam_Pro_UpdateAlarm_TimeSpan_1.html";
-        string _Lastest_Version_Html = "http://updates.example/Info2/WorkCam_Pro/WorkCam_Pro_LastestVersion_1.html";
+        string _Latest_Version_Html = "http://updates.example/Info2/WorkCam_Pro/WorkCam_Pro_LastestVersion_1.html";
 
         /// <summary>
         /// Version numbers are three-digit integers, so 100 stands for 1.0.0; these values hold
         /// until the server or the files give others.
         /// </summary>
-        public int _Lastest_Version_Num = 100;
+        public int _Latest_Version_Num = 100;
         /// <summary>
         /// Measured in days; the server value arrives in hours and is divided by 24.
         /// </summary>
         public double _TimeSpan_OfUpdateAllow = 3.0;   //3일
         public int _Curr_Version_Num = 100;
-        public int _NoArm_LastestVersion_Num = 100;  //Last[ 업데이트 정보를 받은 버전 ]
+        public int _NoAlarm_LatestVersion_Num = 100;  //Last[ 업데이트 정보를 받은 버전 ]
 
         public double Curr_DaySpan;
         public bool Is_Output_UpdateTime;
@@ -47,7 +47,7 @@ namespace WorkCam.Etc_1.Update
         /// The version is read from the src attribute of the img tag; if there are several, the
         /// last one wins.
         /// </summary>
-        public void Get_LastestVersion_FromServer()
+        public void Get_LatestVersion_FromServer()
         {
             try
             {
@@ -56,7 +56,7 @@ namespace WorkCam.Etc_1.Update
                 //-- Download Html
                 //via http
                 web_client.Encoding = System.Text.Encoding.UTF8;
-                string html_code = web_client.DownloadString(_Lastest_Version_Html);
+                string html_code = web_client.DownloadString(_Latest_Version_Html);
 
                 // Create the document.
                 HtmlDocument doc = new HtmlDocument();
@@ -66,7 +66,7 @@ namespace WorkCam.Etc_1.Update
                 // the old value.
                 foreach (HtmlNode node in doc.DocumentNode.SelectNodes("//img"))
                 {
-                    _Lastest_Version_Num = Convert.ToInt32(node.Attributes["src"].Value);
+                    _Latest_Version_Num = Convert.ToInt32(node.Attributes["src"].Value);
                 }
             }
             catch { }
@@ -112,13 +112,13 @@ namespace WorkCam.Etc_1.Update
         {
             //-- >업데이트 버전이 기존 버전보다 높은 지 확인.
             Get_CurrVersionNum(mainwindow_title);
-            Get_LastestVersion_FromServer();
-            bool is_big_lastest_version_num = Is_Big_LastestVersionNum();
+            Get_LatestVersion_FromServer();
+            bool is_big_latest_version_num = Is_Big_LatestVersionNum();
             
 
 
             //-- >업데이트 TimeSpan 확인.
-            bool is_allow_peroid = false;
+            bool is_allow_period = false;
 
             DateTime curr = DateTime.Now;
             DateTime last = Get_LastUpdateTime();
@@ -130,11 +130,11 @@ namespace WorkCam.Etc_1.Update
             // allows the notice.
             if (Curr_DaySpan >= _TimeSpan_OfUpdateAllow)
             {
-                is_allow_peroid = true;
+                is_allow_period = true;
             }
             else
             {
-                is_allow_peroid = false;
+                is_allow_period = false;
             }
 
 
@@ -143,28 +143,28 @@ namespace WorkCam.Etc_1.Update
             
 
             //-- >출력여부 판단
-            if (is_big_lastest_version_num && is_allow_peroid != false)
+            if (is_big_latest_version_num && is_allow_period != false)
             {
                 // When silenced, only a release newer than the stored one shows the notice again.
                 if (_Is_No_UpdateAlarm == true)
                 {
                     
-                    if (_Lastest_Version_Num > _NoArm_LastestVersion_Num)
+                    if (_Latest_Version_Num > _NoAlarm_LatestVersion_Num)
                     {
                         //새로운 버전이 이전에 업데이트 유무를 선택했던 버전보다 높으면..Show 업데이트 창을 한번 띄움.
                         Is_Output_UpdateTime = true;
 
                         //이전에 업데이트 알림 여부를 체크했던 버전 > 새로 받은 버전 저장.
-                        _NoArm_LastestVersion_Num = _Lastest_Version_Num;
+                        _NoAlarm_LatestVersion_Num = _Latest_Version_Num;
 
                     }
-                    else if(_Lastest_Version_Num <= _NoArm_LastestVersion_Num)
+                    else if(_Latest_Version_Num <= _NoAlarm_LatestVersion_Num)
                     {
                         //이전과 같은 버전
                         Is_Output_UpdateTime = false;
 
                         //이전에 업데이트 알림 여부를 체크했던 버전 > 새로 받은 버전 저장.
-                        _NoArm_LastestVersion_Num = _Lastest_Version_Num;
+                        _NoAlarm_LatestVersion_Num = _Latest_Version_Num;
                     }
                     
                 }
@@ -173,7 +173,7 @@ namespace WorkCam.Etc_1.Update
                     Is_Output_UpdateTime = true;
 
                     //이전에 업데이트 알림 여부를 체크했던 버전 > 새로 받은 버전 저장.
-                    _NoArm_LastestVersion_Num = _Lastest_Version_Num;
+                    _NoAlarm_LatestVersion_Num = _Latest_Version_Num;
                 }
             }
             else
@@ -251,9 +251,9 @@ namespace WorkCam.Etc_1.Update
                     FileInfo uninstall_info = new FileInfo(System.Windows.Forms.Application.StartupPath +
                                                        "\\uninstall.exe");
                     changeTime = uninstall_info.LastWriteTime;
-                    DateTime local_changetme = changeTime.ToLocalTime();
+                    DateTime local_changetime = changeTime.ToLocalTime();
                     // Written in the y-M-d=H:m:s form that Translate_String_ToDateTime reads back.
-                    time_string = Translate_DateTime_ToString(local_changetme);
+                    time_string = Translate_DateTime_ToString(local_changetime);
 
                     File.WriteAllText(Program_Settings._Last_UpdateTime_PathFilename, time_string);
                     last_time = changeTime;
@@ -348,9 +348,9 @@ namespace WorkCam.Etc_1.Update
             _Curr_Version_Num = Convert.ToInt32(Regex.Replace(mainwindow_title, "[^0-9]", ""));
         }
 
-        bool Is_Big_LastestVersionNum()
+        bool Is_Big_LatestVersionNum()
         {
-            if (_Lastest_Version_Num > _Curr_Version_Num)
+            if (_Latest_Version_Num > _Curr_Version_Num)
             {
                 return true;
             }
@@ -378,7 +378,7 @@ namespace WorkCam.Etc_1.Update
             using (StreamReader sr = new StreamReader(Program_Settings._No_UpdateAlarm_PathFilename))
             {
                 _Is_No_UpdateAlarm = Convert.ToBoolean(sr.ReadLine());
-                _NoArm_LastestVersion_Num = Convert.ToInt32(sr.ReadLine());
+                _NoAlarm_LatestVersion_Num = Convert.ToInt32(sr.ReadLine());
             }
         }
     }

@@ -19,14 +19,14 @@ namespace WorkCam.Etc_1.Update
         /// <summary>
         /// Three-digit version number such as 123, shown as 1.2.3.
         /// </summary>
-        public int _LastestVersion_Num = 100;
+        public int _LatestVersion_Num = 100;
         string _Update_Html;
 
-        public wndUpdateAlarm(string update_html, int lastest_update_version_num)
+        public wndUpdateAlarm(string update_html, int latest_update_version_num)
         {
             InitializeComponent();
             _Update_Html = update_html;
-            _LastestVersion_Num = lastest_update_version_num;
+            _LatestVersion_Num = latest_update_version_num;
         }
 
 
@@ -35,7 +35,7 @@ namespace WorkCam.Etc_1.Update
             //Program Settings
             //====================================================================
             Output_UpdateContents_ToWebbrowser();
-            Display_LastestVersion();
+            Display_LatestVersion();
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace WorkCam.Etc_1.Update
         private void Button_Click(object sender, RoutedEventArgs e)
         {
             //-- 다음번에 보지 않기 저장
-            Save_CurrState_OfUpdateAlarm(_LastestVersion_Num);
+            Save_CurrState_OfUpdateAlarm(_LatestVersion_Num);
             DialogResult = true;
             Close();
         }
@@ -55,15 +55,15 @@ namespace WorkCam.Etc_1.Update
             webBrowser1.Navigate(_Update_Html);
         }
 
-        void Display_LastestVersion()
+        void Display_LatestVersion()
         {
-            char[] char_num = _LastestVersion_Num.ToString().ToCharArray();
+            char[] char_num = _LatestVersion_Num.ToString().ToCharArray();
             // Assumes at least three digits; a shorter number throws, and any digits past the
             // third are dropped.
-            tbLastestVersion.Text = "새로운 " + char_num[0].ToString() + "." + char_num[1].ToString() + "." + char_num[2].ToString() + " 버전이 배포되었습니다.";
+            tbLatestVersion.Text = "새로운 " + char_num[0].ToString() + "." + char_num[1].ToString() + "." + char_num[2].ToString() + " 버전이 배포되었습니다.";
         }
 
-        void Save_CurrState_OfUpdateAlarm(int lastest_update_version_num)
+        void Save_CurrState_OfUpdateAlarm(int latest_update_version_num)
         {
             // Overwrites the file in the two-line format that Is_No_UpdateAlarm_ForCurrVersion
             // reads.
@@ -82,7 +82,7 @@ namespace WorkCam.Etc_1.Update
                 
 
                 //현재 받은 버전 저장.
-                sw.WriteLine(lastest_update_version_num.ToString());
+                sw.WriteLine(latest_update_version_num.ToString());
             }
         }
 

@@ -74,7 +74,7 @@ namespace WorkCam_Pro.Etc_1
 
             Set_NormalKeyName_ToCombobox();
             Set_CheckEdit_ToList();
-            Set_ComboBoxEdit_YoList();
+            Set_ComboBoxEdit_ToList();
             Set_CurrHotkey_ToCheckedit();
             Select_Item_OfCombobox();
             // This must run after Select_Item_OfCombobox so the remembered index for each combo
@@ -106,7 +106,7 @@ namespace WorkCam_Pro.Etc_1
                 // leaves every stored setting as it was.
                 Curr_State._Is_Topmost = (bool)chkTopmost.IsChecked;
                 Program_Settings._Is_Minimize_AtRecord = (bool)chkMinimize_AtRecordStart.IsChecked;
-                Program_Settings._Is_Show_AtRexordStop = (bool)chkShow_AtRecordStop.IsChecked;
+                Program_Settings._Is_Show_AtRecordStop = (bool)chkShow_AtRecordStop.IsChecked;
                 Program_Settings._Is_Ask_SelectedDelete = (bool)chkAsk_AtDelete.IsChecked;
 
                 //---
@@ -331,7 +331,7 @@ namespace WorkCam_Pro.Etc_1
             chkTopmost.IsChecked = Curr_State._Is_Topmost;
 
             chkMinimize_AtRecordStart.IsChecked = Program_Settings._Is_Minimize_AtRecord;
-            chkShow_AtRecordStop.IsChecked = Program_Settings._Is_Show_AtRexordStop;
+            chkShow_AtRecordStop.IsChecked = Program_Settings._Is_Show_AtRecordStop;
             chkAsk_AtDelete.IsChecked = Program_Settings._Is_Ask_SelectedDelete;
         }
 
@@ -361,7 +361,7 @@ namespace WorkCam_Pro.Etc_1
         }
 
 
-        private void Set_ComboBoxEdit_YoList()
+        private void Set_ComboBoxEdit_ToList()
         {
             _ComboBox_Hotkey_NormalKey.Add(cbHotkey_Normal_0);
             _ComboBox_Hotkey_NormalKey.Add(cbHotkey_Normal_1);

@@ -12,7 +12,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
     {
         public long _Curr_Playback_index;
         public long _Curr_Playback_Repeat_Count;
-        public bool _Is_Repeat_Unlimilty;
+        public bool _Is_Repeat_Unlimited;
 
         public long _Playback_Repeat_Count = 1;
         public double _Playback_Timegap = 1000;

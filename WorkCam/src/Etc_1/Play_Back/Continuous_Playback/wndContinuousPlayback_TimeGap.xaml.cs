@@ -37,7 +37,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
             _Temp_Playback_Timegap = Calculate_TimeGap_Millisecond();
 
             Set_StaticValue_FromTempVariable();
-            Output_Millisecond_ToHoueMinuteSecond();
+            Output_Millisecond_ToHourMinuteSecond();
 
             this.DialogResult = true;
             this.Close();
@@ -113,7 +113,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
         /// <summary>
         /// Writes into the owner's public text box; all zeros leave it empty.
         /// </summary>
-        public void Output_Millisecond_ToHoueMinuteSecond()
+        public void Output_Millisecond_ToHourMinuteSecond()
         {
             string str_Playback_TimeGap_Hour = "";
             string str_Playback_TimeGap_Minute = "";

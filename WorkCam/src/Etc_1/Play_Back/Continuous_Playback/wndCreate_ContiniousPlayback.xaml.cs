@@ -61,7 +61,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
             }
 
             // A zero rest time is refused, so every saved entry pauses at least one second.
-            if (Is_Zreo_Second_ForRestTime())
+            if (Is_Zero_Second_ForRestTime())
             {
                 MessageBox.Show("휴식 시간이 0초일 수는 없습니다.\r\n최소 1초 이상의 휴식 간격을 설정해야 안전하게 작동할 수 있습니다.");
                 return;
@@ -222,7 +222,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
             return result;
         }
 
-        private bool Is_Zreo_Second_ForRestTime()
+        private bool Is_Zero_Second_ForRestTime()
         {
             if (cbHour.SelectedIndex == 0)
             {

@@ -14,7 +14,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
         MainWindow _Main_Window;        
         string _PlayingContinuousRecordFile_PathFilename;
         string _PlayingContinuousRecordFile_PureFilename;
-        bool _Temp_Is_Repeat_Unlimilty;
+        bool _Temp_Is_Repeat_Unlimited;
         long _Temp_Playback_Repeat_Count;
         public double _Temp_Playback_Timegap;
 
@@ -26,8 +26,8 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            Set_TempValue_FromStaticVarible();            
-            Set_InitialValue__OfControl();
+            Set_TempValue_FromStaticVariable();            
+            Set_InitialValue_OfControl();
         }
 
         private void Window_ContentRendered(object sender, EventArgs e)
@@ -49,7 +49,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
 
             // The unlimited flag is read from the temp copy, which the checkbox handlers update;
             // the shared list gets it only on OK.
-            if (!_Temp_Is_Repeat_Unlimilty)
+            if (!_Temp_Is_Repeat_Unlimited)
             {
                 if (txtPlayback_RepeatCount.Text == "")
                 {
@@ -59,7 +59,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
             }
                         
             bool is_Number = Is_Number(txtPlayback_RepeatCount.Text);
-            if (!_Temp_Is_Repeat_Unlimilty)
+            if (!_Temp_Is_Repeat_Unlimited)
             {
                 if (is_Number == false)
                 {
@@ -70,7 +70,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
                 }
             }
 
-            if (!_Temp_Is_Repeat_Unlimilty)
+            if (!_Temp_Is_Repeat_Unlimited)
             {
                 // int.Parse here agrees with Is_Number, so a number too large for int fails the
                 // earlier check instead of throwing.
@@ -86,7 +86,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
             // Temp values are copied back to the shared list only here, after validation; Cancel
             // leaves the repeat count, unlimited flag and time gap unchanged.
             Set_TempValue_FromControl();
-            Set_StaticValue_FromTempVarible();            
+            Set_StaticValue_FromTempVariable();            
             Data.Curr_State._Selected_ContinuousPlayback_Record_PathFilename = _PlayingContinuousRecordFile_PathFilename;
             _Main_Window.tbContinuousMessage.Text = "연속 재생할 파일: " + _PlayingContinuousRecordFile_PureFilename;
             // The mode is set to All_Off before the play kind, and tab 2 is switched to, so
@@ -130,7 +130,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
             tbPlayback_RepeatCount.Visibility = Visibility.Hidden;
             txtPlayback_RepeatCount.Visibility = Visibility.Hidden;
             tbCount.Visibility = Visibility.Hidden;
-            _Temp_Is_Repeat_Unlimilty = true;
+            _Temp_Is_Repeat_Unlimited = true;
         }
 
         private void ChkRepeat_Unlimit_Unchecked(object sender, RoutedEventArgs e)
@@ -138,13 +138,13 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
             tbPlayback_RepeatCount.Visibility = Visibility.Visible;
             txtPlayback_RepeatCount.Visibility = Visibility.Visible;
             tbCount.Visibility = Visibility.Visible;
-            _Temp_Is_Repeat_Unlimilty = false;
+            _Temp_Is_Repeat_Unlimited = false;
         }
 
-        private void Set_TempValue_FromStaticVarible()
+        private void Set_TempValue_FromStaticVariable()
         {
             _Temp_Playback_Repeat_Count = _Main_Window._Continuous_PlaybackData_List._Playback_Repeat_Count;
-            _Temp_Is_Repeat_Unlimilty = _Main_Window._Continuous_PlaybackData_List._Is_Repeat_Unlimilty;
+            _Temp_Is_Repeat_Unlimited = _Main_Window._Continuous_PlaybackData_List._Is_Repeat_Unlimited;
             _Temp_Playback_Timegap = _Main_Window._Continuous_PlaybackData_List._Playback_Timegap;
         }
 
@@ -156,22 +156,22 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
             {
                 _Temp_Playback_Repeat_Count = Convert.ToInt32(txtPlayback_RepeatCount.Text);
             }
-            _Temp_Is_Repeat_Unlimilty = (bool)chkRepeat_Unlimit.IsChecked;
+            _Temp_Is_Repeat_Unlimited = (bool)chkRepeat_Unlimit.IsChecked;
         }
 
-        private void Set_StaticValue_FromTempVarible()
+        private void Set_StaticValue_FromTempVariable()
         {
             _Main_Window._Continuous_PlaybackData_List._Playback_Repeat_Count = _Temp_Playback_Repeat_Count;
-            _Main_Window._Continuous_PlaybackData_List._Is_Repeat_Unlimilty = _Temp_Is_Repeat_Unlimilty;
+            _Main_Window._Continuous_PlaybackData_List._Is_Repeat_Unlimited = _Temp_Is_Repeat_Unlimited;
             _Main_Window._Continuous_PlaybackData_List._Playback_Timegap = _Temp_Playback_Timegap;
         }
 
-        private void Set_InitialValue__OfControl()
+        private void Set_InitialValue_OfControl()
         {
             txtPlayback_RepeatCount.Text = _Temp_Playback_Repeat_Count.ToString();
             // Setting IsChecked here fires the Checked handler, which hides the count controls
             // when unlimited is stored.
-            chkRepeat_Unlimit.IsChecked = _Temp_Is_Repeat_Unlimilty;
+            chkRepeat_Unlimit.IsChecked = _Temp_Is_Repeat_Unlimited;
             txtPlayback_TimeGap.Text = Get_CurrTimeGap_String(_Temp_Playback_Timegap);
         }
 

@@ -34,7 +34,7 @@ namespace WorkCam_Pro.Etc_1.Reservation_Click
         {
             //데이터 저장
             RecordData._Playback_Timegap = Calculate_TimeGap_Millisecond();
-            Output_Millisecond_ToHoueMinuteSecond();
+            Output_Millisecond_ToHourMinuteSecond();
             this.DialogResult = true;
             this.Close();
         }
@@ -87,7 +87,7 @@ namespace WorkCam_Pro.Etc_1.Reservation_Click
             return (( ((Convert.ToDouble(cbHour.SelectedItem.ToString()) * 60) + Convert.ToDouble(cbMinute.SelectedItem.ToString())) * 60) + Convert.ToDouble(cbSecond.SelectedItem.ToString())) * 1000;
         }
 
-        public void Output_Millisecond_ToHoueMinuteSecond()
+        public void Output_Millisecond_ToHourMinuteSecond()
         {
             //몇시간? 몇분? 몇초?
             string hour_text = "";
