@@ -262,7 +262,7 @@ namespace WorkCam.Etc_1
         #endregion
 
         #region 로직 공간 - 녹화, 재생 설정
-        private void SlRecord_Speed_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
+        private void SlAutoRecord_Precision_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             tbAutoRecord_Precision.Text = ((int)slAutoRecord_Precision.Value).ToString();
             Output_AboutRecordPrecision_Message((int)slAutoRecord_Precision.Value);

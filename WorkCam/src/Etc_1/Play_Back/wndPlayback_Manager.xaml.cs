@@ -92,8 +92,8 @@ namespace WorkCam.Etc_1.Play_Back
                             // on with the rest.
                             try
                             {
-                                FileInfo final_text = new FileInfo(file_name.FullName);
-                                final_text.Delete();
+                                FileInfo deleting_file = new FileInfo(file_name.FullName);
+                                deleting_file.Delete();
                             }
                             catch
                             {
@@ -182,16 +182,16 @@ namespace WorkCam.Etc_1.Play_Back
         void Delete_OneFile(string deleting_pure_filename)
         {
             // List items hold bare file names, so the full path is rebuilt from the save folder.
-            string DEL_FileName = Program_Settings.SavingRecord_Path + "\\" + deleting_pure_filename;
+            string deleting_pathfilename = Program_Settings.SavingRecord_Path + "\\" + deleting_pure_filename;
 
             // If the file is already gone, nothing is deleted and no message is shown; the caller
             // still refreshes the list.
-            if (File.Exists(DEL_FileName) == true)
+            if (File.Exists(deleting_pathfilename) == true)
             {
                 try
                 {
-                    FileInfo final_text = new FileInfo(DEL_FileName);
-                    final_text.Delete();
+                    FileInfo deleting_file = new FileInfo(deleting_pathfilename);
+                    deleting_file.Delete();
                 }
                 catch (Exception ex)
                 {

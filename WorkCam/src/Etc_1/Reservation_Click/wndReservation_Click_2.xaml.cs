@@ -83,16 +83,16 @@ namespace WorkCam.Etc_1.Reservation_Click
                 return;
             }
 
-            string g1_hh, g2_mm, g3_ss, g4_10, g5_100;
-            g1_hh     = cbHour.SelectedItem.ToString();
-            g2_mm     = cbMinute.SelectedItem.ToString();
-            g3_ss     = cbSecond.SelectedItem.ToString();
-            g4_10     = cbSecond_10.SelectedItem.ToString();
-            g5_100    = cbSecond_100.SelectedItem.ToString();
+            string hh, mm, ss, s10, s100;
+            hh    = cbHour.SelectedItem.ToString();
+            mm    = cbMinute.SelectedItem.ToString();
+            ss    = cbSecond.SelectedItem.ToString();
+            s10   = cbSecond_10.SelectedItem.ToString();
+            s100  = cbSecond_100.SelectedItem.ToString();
 
             // Arguments are days, hours, minutes, seconds, milliseconds. Tenths ×100 plus
             // hundredths ×10 gives ms, e.g. 1, 30, 15, 4, 2 → 1:30:15.420.
-            TimeSpan timeSpan = new TimeSpan(0, Convert.ToInt32(g1_hh), Convert.ToInt32(g2_mm), Convert.ToInt32(g3_ss), Convert.ToInt32(g4_10) * 100 + Convert.ToInt32(g5_100) * 10);
+            TimeSpan timeSpan = new TimeSpan(0, Convert.ToInt32(hh), Convert.ToInt32(mm), Convert.ToInt32(ss), Convert.ToInt32(s10) * 100 + Convert.ToInt32(s100) * 10);
 
             DateTime curr_DateTime = DateTime.Now;
 

@@ -82,12 +82,12 @@ namespace WorkCam.Etc_1.Reservation_Click_2
         {
             // The stored gap is in milliseconds and is cut to whole seconds, for example 3725400
             // becomes 3725.
-            double millisecond_value = Math.Truncate(MouseKey_Record.RecordData._Playback_Timegap / 1000); //초로 환산.
+            double total_second = Math.Truncate(MouseKey_Record.RecordData._Playback_Timegap / 1000); //초로 환산.
 
             // 3725 seconds splits into 1 hour, 2 minutes and 5 seconds.
-            double hours = Math.Truncate(millisecond_value / 3600);             //시
-            double minutes = Math.Truncate((millisecond_value % 3600) / 60);    // 분
-            double seconds = (millisecond_value % 3600) % 60;                   // 초
+            double hours = Math.Truncate(total_second / 3600);             //시
+            double minutes = Math.Truncate((total_second % 3600) / 60);    // 분
+            double seconds = (total_second % 3600) % 60;                   // 초
 
             // Each index is used directly as the value, which holds because the items run from 0
             // in order.

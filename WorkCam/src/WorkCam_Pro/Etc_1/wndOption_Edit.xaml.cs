@@ -296,7 +296,7 @@ namespace WorkCam_Pro.Etc_1
         }
 
         //--- 녹화 정밀도
-        private void SlRecord_Speed_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
+        private void SlAutoRecord_Precision_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             // The value is cast to int. With tick snapping and a tick frequency of 1, it is
             // already a whole number from 1 to 10.

@@ -72,10 +72,8 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
             // keeps that absolute path even if the folder setting changes later.
             string Record_PathFilename = Data.Program_Settings.SavingRecord_Path + "\\" + lbPlayback_Files.SelectedItem.ToString();
             string Record_Pure_Filename = lbPlayback_Files.SelectedItem.ToString(); 
-            // Despite the method name, the value is in milliseconds: 1 h 2 min 3 s gives 3723 ×
-            // 1000 = 3,723,000.
-            double RestTime_Total_MilliSecond = Calculate_TotalSecond_FromCombobox();
-            string RestTime_String = Calculate_SmartClick_RestInterval_HourminuteSecond(RestTime_Total_MilliSecond);
+            double RestTime_Total_MilliSecond = Calculate_TotalMillisecond_FromCombobox();
+            string RestTime_String = Calculate_RestInterval_HourMinuteSecond(RestTime_Total_MilliSecond);
             
             new_Data._Record_PathFilename = Record_PathFilename;
             new_Data._Record_Pure_Filename = Record_Pure_Filename;
@@ -204,7 +202,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
             }
         }
 
-        private double Calculate_TotalSecond_FromCombobox()
+        private double Calculate_TotalMillisecond_FromCombobox()
         {
             // Hours 0–23, minutes and seconds 0–59, so the largest result is 86,399 seconds before
             // the ×1000.
@@ -213,7 +211,7 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
             return result;
         }
 
-        private string Calculate_SmartClick_RestInterval_HourminuteSecond(double second_1000)
+        private string Calculate_RestInterval_HourMinuteSecond(double second_1000)
         {
             string result = "";
             // The text is built from the selected indexes, not from the parameter; each index
