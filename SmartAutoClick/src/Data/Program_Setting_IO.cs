@@ -95,8 +95,7 @@ namespace Smart_AutoClick.Data
                     // defaults.
                     if (latest_version_infile != "v5")
                     {
-                        string filename = Program_Settings._ProgramSettings_PathFilename;
-                        FileInfo fileinfo = new FileInfo(filename);
+                        FileInfo fileinfo = new FileInfo(Program_Settings._ProgramSettings_PathFilename);
 
                         if (fileinfo.Exists)
                             fileinfo.Delete();
@@ -178,16 +177,13 @@ namespace Smart_AutoClick.Data
                         sr.ReadLine();  // 항목 명칭
 
                         // 일반 클릭(1) 설정
-                        string click_kind_str = sr.ReadLine();
                         // Enum.Parse throws on null or an unknown name. The catch then shows the
                         // error, and fields assigned before the failure keep their new values.
-                        Curr_State._Click_Kind = (ClickMode)Enum.Parse(typeof(ClickMode), click_kind_str);
+                        Curr_State._Click_Kind = (ClickMode)Enum.Parse(typeof(ClickMode), sr.ReadLine());
                         sr.ReadLine();
-                        string mouse_button_str = sr.ReadLine();
-                        Curr_State._MouseButton_Kind = (Mouse_Button)Enum.Parse(typeof(Mouse_Button), mouse_button_str);
+                        Curr_State._MouseButton_Kind = (Mouse_Button)Enum.Parse(typeof(Mouse_Button), sr.ReadLine());
                         sr.ReadLine();
-                        string mouse_click_str = sr.ReadLine();
-                        Curr_State._MouseClick_Kind = (Mouse_Click)Enum.Parse(typeof(Mouse_Click), mouse_click_str);
+                        Curr_State._MouseClick_Kind = (Mouse_Click)Enum.Parse(typeof(Mouse_Click), sr.ReadLine());
                         sr.ReadLine();
                         // Convert.ToBoolean expects "True" or "False" as written by
                         // bool.ToString(). A null line gives false.
@@ -247,8 +243,7 @@ namespace Smart_AutoClick.Data
                 // keeps the default positions.
                 if (latest_version_infile != "v1")
                 {
-                    string filename = Info_WindowLocation._WindowLocation_PathFilename;
-                    FileInfo fileinfo = new FileInfo(filename);
+                    FileInfo fileinfo = new FileInfo(Info_WindowLocation._WindowLocation_PathFilename);
 
                     if (fileinfo.Exists)
                         fileinfo.Delete();
@@ -354,8 +349,7 @@ namespace Smart_AutoClick.Data
 
                     if (latest_version_infile != "v1")
                     {
-                        string filename = Info_WindowSize._WindowSize_PathFilename;
-                        FileInfo fileinfo = new FileInfo(filename);
+                        FileInfo fileinfo = new FileInfo(Info_WindowSize._WindowSize_PathFilename);
 
                         if (fileinfo.Exists)
                             fileinfo.Delete();
@@ -478,8 +472,7 @@ namespace Smart_AutoClick.Data
                     // defaults already in the lists.
                     if (latest_version_infile != "v1")
                     {
-                        string filename = HotKey._HotKeySaving_PathFilename;
-                        FileInfo fileinfo = new FileInfo(filename);
+                        FileInfo fileinfo = new FileInfo(HotKey._HotKeySaving_PathFilename);
 
                         if (fileinfo.Exists)
                             fileinfo.Delete();
@@ -563,10 +556,9 @@ namespace Smart_AutoClick.Data
                             HotKey._CombiKey_Shift_List[i] = Convert.ToBoolean(sr.ReadLine());
                             HotKey._CombiKey_Alt_List[i] = Convert.ToBoolean(sr.ReadLine());
 
-                            string normal_key_str = sr.ReadLine();
                             // An unknown key name throws here. Hotkeys before index i stay loaded,
                             // while this one may be partly overwritten.
-                            HotKey._NormalKey_List[i] = (NormalKey)Enum.Parse(typeof(NormalKey), normal_key_str);
+                            HotKey._NormalKey_List[i] = (NormalKey)Enum.Parse(typeof(NormalKey), sr.ReadLine());
                         } // end of for()
                     } // end of using(단축키 설정 파일)
                 } // end of try

@@ -131,7 +131,6 @@ namespace Smart_AutoClick.Etc_1.Hot_Key
 
             // key_num must be below the count of every list, or the indexer throws
             // ArgumentOutOfRangeException.
-            string name = _Name_List[key_num];
             bool is_ctrl = _CombiKey_Ctrl_List[key_num];
             bool is_shift = _CombiKey_Shift_List[key_num];
             bool is_alt = _CombiKey_Alt_List[key_num];

@@ -73,12 +73,7 @@ namespace WorkCam.Etc_1.HotKey
         /// </summary>
         public static string Get_Hotkey_WithKeyNum(int key_num)
         {
-            string result = "";
-            string first = "";
-            string second = "";
             string normal = "";
-
-            string name = _Name_List[key_num];
 
             NormalKey reg_key = _NormalKey_List[key_num];
 
@@ -97,10 +92,7 @@ namespace WorkCam.Etc_1.HotKey
                 case NormalKey.Number_9: normal = "D9"; break;
                 default: normal = reg_key.ToString(); break;
             }
-            // first and second stay empty, so only the key name is returned.
-            result = first + second + normal;
-
-            return result;
+            return normal;
         }
 
 

@@ -15,8 +15,7 @@ namespace WorkCam.Etc_1.MouseKey_Record
         /// </summary>
         public double Get_DelayTime_ofEvent()
         {
-            double delay_time = (RecordData._Event_End_Time - RecordData._Event_Start_Time).TotalMilliseconds;
-            return delay_time;
+            return (RecordData._Event_End_Time - RecordData._Event_Start_Time).TotalMilliseconds;
         }
 
 

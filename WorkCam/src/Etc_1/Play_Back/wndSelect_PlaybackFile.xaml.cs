@@ -174,8 +174,7 @@ namespace WorkCam.Etc_1.Play_Back
             openFileDialog.FileName = "워크캠 파일";
 
             // ShowDialog returns a nullable bool; .Value is taken directly.
-            bool showDialog = openFileDialog.ShowDialog().Value;
-            if (showDialog)
+            if (openFileDialog.ShowDialog().Value)
             {
                 _PlayingRecordFile_PathFilename = openFileDialog.FileName;
                 _PlayingRecordFile_PureFilename = System.IO.Path.GetFileName(openFileDialog.FileName);

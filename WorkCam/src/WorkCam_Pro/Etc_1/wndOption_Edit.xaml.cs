@@ -410,7 +410,7 @@ namespace WorkCam_Pro.Etc_1
 
             // Assumes _Total_Hotkey_Count is no larger than the two entries in each control list.
             // If it is larger, indexing goes past the end.
-            for (int i = 0; i < (int)HotKey.Hot_Key._Total_Hotkey_Count; i++)
+            for (int i = 0; i < HotKey.Hot_Key._Total_Hotkey_Count; i++)
             {
                 if (_Selected_Hotkey_Index != i) 
                 {
@@ -433,7 +433,7 @@ namespace WorkCam_Pro.Etc_1
 
         private void Translate_ControlsData_ToVariable()
         {
-            for (int i = 0; i< (int)HotKey.Hot_Key._Total_Hotkey_Count; i++)
+            for (int i = 0; i< HotKey.Hot_Key._Total_Hotkey_Count; i++)
             {
                 HotKey.Hot_Key._Enable_List[i] = (bool)_CheckBox_Hotkey_Name[i].IsChecked;
                 // The combo box text is parsed as a HotKey.NormalKey name. Every entry in the key

@@ -197,10 +197,10 @@ namespace WorkCam.Etc_1.Play_Back.Continuous_Playback
 
             // Milliseconds are truncated to whole seconds. For example, 3,723,500 gives 3723 s,
             // which splits into 1 h, 2 min and 3 s.
-            double CurrTime_SavedSetting = Math.Truncate((double)playback_timegap / 1000);
-            double total_hour_thisWindow = Math.Truncate((double)CurrTime_SavedSetting / 3600);
-            double total_min_thisWindow = Math.Truncate((double)(CurrTime_SavedSetting % 3600) / 60);
-            double total_sec_thisWindow = Math.Truncate((double)(CurrTime_SavedSetting % 3600) % 60);
+            double CurrTime_SavedSetting = Math.Truncate(playback_timegap / 1000);
+            double total_hour_thisWindow = Math.Truncate(CurrTime_SavedSetting / 3600);
+            double total_min_thisWindow = Math.Truncate((CurrTime_SavedSetting % 3600) / 60);
+            double total_sec_thisWindow = Math.Truncate((CurrTime_SavedSetting % 3600) % 60);
 
             total_hour_thisWindow_str = total_hour_thisWindow.ToString();
             total_min_thisWindow_str = total_min_thisWindow.ToString();
