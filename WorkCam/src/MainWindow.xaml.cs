@@ -82,7 +82,7 @@ namespace WorkCam
 
         #region 단축키
 
-        // 단축키 눌림 - 녹화, 재생 모드 전환 (001 frmMain_KeyDown처럼 메인 창의 키만 받는다)
+        // 단축키 눌림 - 녹화, 재생 모드 전환 (SmartAutoClick의 frmMain_KeyDown처럼 메인 창의 키만 받는다)
         private void Window_KeyDown(object sender, KeyEventArgs e)
         {
             // F10 arrives as Key.System.
@@ -212,7 +212,7 @@ namespace WorkCam
             SystemParametersInfo(SPI_SETSCREENSAVEACTIVE, 0, IntPtr.Zero, SPIF_SENDWININICHANGE);
         }
 
-        // 광고 - 001의 Determine_EtcFolderFile_Path처럼 데이터 폴더 아래에 시간을 저장한다.
+        // 광고 - SmartAutoClick의 Determine_EtcFolderFile_Path처럼 데이터 폴더 아래에 시간을 저장한다.
         private void Output_Adv()
         {
             __Check_Eyecover._Adv_Folder = Program_Settings.Basic_DataFolder_Path + @"\Adv";
