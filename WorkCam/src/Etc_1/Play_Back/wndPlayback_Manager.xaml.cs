@@ -141,7 +141,7 @@ namespace WorkCam.Etc_1.Play_Back
         }
 
         // 녹화된 기록들을 재생하거나, 관리할 수 있는 해설 페이지 보기
-        private void LinkNewVersion1_RequestNavigate(object sender, System.Windows.Navigation.RequestNavigateEventArgs e)
+        private void LinkHelp_RequestNavigate(object sender, System.Windows.Navigation.RequestNavigateEventArgs e)
         {
             // A Hyperlink in a plain Window does not navigate by itself. Keep this address in step
             // with the NavigateUri in the XAML.

@@ -48,7 +48,7 @@ namespace WorkCam.Etc_1.Reservation_Click
 
 
 
-        private void LinkNewVersion1_RequestNavigate(object sender, RequestNavigateEventArgs e)
+        private void LinkHelp_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
             Process.Start("https://workcam-help.example/manual/");
         }

@@ -50,7 +50,7 @@ namespace WorkCam.Etc_1.Reservation_Click_2
 
 
 
-        private void LinkNewVersion1_RequestNavigate(object sender, RequestNavigateEventArgs e)
+        private void LinkHelp_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
             Process.Start("https://workcam-help.example/manual/");
         }

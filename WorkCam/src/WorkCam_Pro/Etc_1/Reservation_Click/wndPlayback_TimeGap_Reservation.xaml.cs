@@ -46,7 +46,7 @@ namespace WorkCam_Pro.Etc_1.Reservation_Click
             this.Close();
         }
 
-        private void LinkNewVersion1_RequestNavigate(object sender, RequestNavigateEventArgs e)
+        private void LinkHelp_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
             Process.Start("https://docs.product-help.example/playback-interval/");
         }
